@@ -1,0 +1,41 @@
+using System.Xml;
+
+namespace eRacunSender.ERacunSenderHelpers.ERacunSenderUtils
+{
+    public static class ERacunSenderXMLUtils { 
+        /// <summary>
+        /// Returns null for a null node or a missing attribute instead of throwing.
+        /// </summary>
+        public static string ReadAttribute(this XmlNode node, string attributeName)
+        {
+            if (node == null)
+            {
+                return null;
+            }
+
+            XmlAttribute oatt = (XmlAttribute)node.Attributes.GetNamedItem(attributeName);
+
+            if (oatt == null)
+            {
+                return null;
+            }
+
+            return oatt.Value.ToString();
+        }
+
+        /// <summary>
+        /// Returns null for a null node. Otherwise returns the concatenated text of all
+        /// descendants.
+        /// </summary>
+        public static string ReadValue(this XmlNode node)
+        {
+            if (node == null)
+            {
+                return null;
+            }
+
+            return node.InnerText;
+        }
+
+    }
+}
