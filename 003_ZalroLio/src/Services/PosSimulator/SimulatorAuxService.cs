@@ -486,7 +486,7 @@ namespace ZalroLio.Services.PosSimulator
         /// </summary>
         private string CalculateMac(string message, string macKey)
         {
-            var msg = new ZalroLio.Services.RS232.EncryptionService(macKey).EncryptToBase64(Encoding.UTF8.GetBytes(message));
+            var msg = new ZalroLio.Parsing.EncryptionService(macKey).EncryptToBase64(Encoding.UTF8.GetBytes(message));
             return msg;
         }
 
