@@ -684,9 +684,9 @@ namespace ZalroLio.Parsing
                 returnValue += SEPARATOR;
                 returnValue += input.GetValue("MemberNumber") == null ? string.Empty : input.GetValue("MemberNumber").ToString();
                 returnValue += SEPARATOR;
-                // CashBackAmount is cast for every transaction type, so it has to be a decimal
-                // even when no cash back is involved.
-                returnValue += ((decimal)input.GetValue("CashBackAmount")).ToString("F", CultureInfo.InvariantCulture).Replace(".", "V");
+                // CashBackAmount is written for every transaction type; a request without one (or
+                // no request at all) sends 0.
+                returnValue += ((input.GetValue("CashBackAmount") as decimal?) ?? 0m).ToString("F", CultureInfo.InvariantCulture).Replace(".", "V");
                 returnValue += SEPARATOR;
                 returnValue += input.GetValue("CustomField1") == null ? string.Empty : input.GetValue("CustomField1").ToString();
                 returnValue += SEPARATOR;

@@ -66,10 +66,13 @@ namespace ZalroLio.Data.Models
                 case "10":
                     return new CloseBatchResponse();
                 
-                // No case exists for "11" or codes 13 to 21 and 23 to 28, so those codes return
+                // No case exists for "11" or codes 13 to 20 and 23 to 28, so those codes return
                 // null.
                 case "12":
                     return new GetTotalsResponse();
+
+                case "21":
+                    return new GetSystemIdResultResponse();
                 
                 case "22":
                     return new InfoResponse();

@@ -3,7 +3,7 @@ using ZalroLio.Data.Enums;
 namespace ZalroLio.Data.Models
 {
     /// <summary>
-    /// Not produced by GetResponseType; no transaction type code maps to it.
+    /// Built by GetResponseType for transaction type "21".
     /// </summary>
     public class GetSystemIdResultResponse : BaseResponse
     {

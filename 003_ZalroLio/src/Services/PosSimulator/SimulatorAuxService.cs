@@ -469,7 +469,11 @@ namespace ZalroLio.Services.PosSimulator
                 "191[1C]" +                //RC     electronic receipt
                 "543778[1C]" +         //erecord number
                 "[1C]" +                //AOSA ID
-                "[1C]";
+                "[1C]" +
+                "CalmevexSimula[1C]" +
+                "Loyalty100[1C]" +
+                " CusField1[1C]" +
+                "   CustomField2[1C]";
 
 
             receipt = string.Format(receipt, request.SystemId, request.TransactionType, request.Amount, "23", errorMessage);
@@ -482,11 +486,11 @@ namespace ZalroLio.Services.PosSimulator
         }
 
         /// <summary>
-        /// MAC is the Base64 encryption of the UTF-8 message under macKey.
+        /// MAC is the Base64 encryption of the ISO-8859-2 message under macKey, as Parser computes it.
         /// </summary>
         private string CalculateMac(string message, string macKey)
         {
-            var msg = new ZalroLio.Parsing.EncryptionService(macKey).EncryptToBase64(Encoding.UTF8.GetBytes(message));
+            var msg = new ZalroLio.Parsing.EncryptionService(macKey).EncryptToBase64(Encoding.GetEncoding("ISO-8859-2").GetBytes(message));
             return msg;
         }
 
