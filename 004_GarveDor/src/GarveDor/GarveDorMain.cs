@@ -14,7 +14,7 @@ namespace GarveDor
         /// <summary>
         /// Usage text that Main prints on invalid calls.
         /// </summary>
-        const string C_URL_Details = "Complete param list: -url(url of the web service) -AgencyCode[kod agencije] -SecretWord(ključ] - outFilename [rezultat xml] pdfpath [putanja za pohranu pdf dokumenata]";
+        const string C_URL_Details = "Complete param list: -serviceaddress(url of the web service) -AgencyCode[kod agencije] -SecretWord(ključ] -outFilename [rezultat xml] -pdfpath [putanja za pohranu pdf dokumenata]";
 
         enum Action
         {

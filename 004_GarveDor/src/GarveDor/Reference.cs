@@ -4,6 +4,854 @@ namespace GarveDor {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class getDokumentiRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="getDokumenti", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.getDokumentiRequestBody Body;
+        
+        public getDokumentiRequest() {
+        }
+        
+        public getDokumentiRequest(GarveDor.getDokumentiRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class getDokumentiRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string guid;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string ErrMsg;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string korisnickoime;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string lozinka;
+        
+        public getDokumentiRequestBody() {
+        }
+        
+        public getDokumentiRequestBody(string guid, string ErrMsg, string korisnickoime, string lozinka) {
+            this.guid = guid;
+            this.ErrMsg = ErrMsg;
+            this.korisnickoime = korisnickoime;
+            this.lozinka = lozinka;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class getDokumentiResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="getDokumentiResponse", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.getDokumentiResponseBody Body;
+        
+        public getDokumentiResponse() {
+        }
+        
+        public getDokumentiResponse(GarveDor.getDokumentiResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class getDokumentiResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public tempuri.org.Dokument[] getDokumentiResult;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string ErrMsg;
+        
+        public getDokumentiResponseBody() {
+        }
+        
+        public getDokumentiResponseBody(tempuri.org.Dokument[] getDokumentiResult, string ErrMsg) {
+            this.getDokumentiResult = getDokumentiResult;
+            this.ErrMsg = ErrMsg;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class getPolicaRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="getPolica", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.getPolicaRequestBody Body;
+        
+        public getPolicaRequest() {
+        }
+        
+        public getPolicaRequest(GarveDor.getPolicaRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class getPolicaRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public tempuri.org.Izracun izracun;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public tempuri.org.Ugovaratelj ugovaratelj;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public tempuri.org.Osiguranik[] osiguranici;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=3)]
+        public bool samoizracun;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public string ErrMsg;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=5)]
+        public string guid;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=6)]
+        public string korisnickoime;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=7)]
+        public string lozinka;
+        
+        public getPolicaRequestBody() {
+        }
+        
+        public getPolicaRequestBody(tempuri.org.Izracun izracun, tempuri.org.Ugovaratelj ugovaratelj, tempuri.org.Osiguranik[] osiguranici, bool samoizracun, string ErrMsg, string guid, string korisnickoime, string lozinka) {
+            this.izracun = izracun;
+            this.ugovaratelj = ugovaratelj;
+            this.osiguranici = osiguranici;
+            this.samoizracun = samoizracun;
+            this.ErrMsg = ErrMsg;
+            this.guid = guid;
+            this.korisnickoime = korisnickoime;
+            this.lozinka = lozinka;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class getPolicaResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="getPolicaResponse", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.getPolicaResponseBody Body;
+        
+        public getPolicaResponse() {
+        }
+        
+        public getPolicaResponse(GarveDor.getPolicaResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class getPolicaResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string getPolicaResult;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string ErrMsg;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string guid;
+        
+        public getPolicaResponseBody() {
+        }
+        
+        public getPolicaResponseBody(string getPolicaResult, string ErrMsg, string guid) {
+            this.getPolicaResult = getPolicaResult;
+            this.ErrMsg = ErrMsg;
+            this.guid = guid;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class getCijenaRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="getCijena", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.getCijenaRequestBody Body;
+        
+        public getCijenaRequest() {
+        }
+        
+        public getCijenaRequest(GarveDor.getCijenaRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class getCijenaRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public tempuri.org.Izracun izracun;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string ErrMsg;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string korisnickoime;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string lozinka;
+        
+        public getCijenaRequestBody() {
+        }
+        
+        public getCijenaRequestBody(tempuri.org.Izracun izracun, string ErrMsg, string korisnickoime, string lozinka) {
+            this.izracun = izracun;
+            this.ErrMsg = ErrMsg;
+            this.korisnickoime = korisnickoime;
+            this.lozinka = lozinka;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class getCijenaResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="getCijenaResponse", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.getCijenaResponseBody Body;
+        
+        public getCijenaResponse() {
+        }
+        
+        public getCijenaResponse(GarveDor.getCijenaResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class getCijenaResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public decimal getCijenaResult;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string ErrMsg;
+        
+        public getCijenaResponseBody() {
+        }
+        
+        public getCijenaResponseBody(decimal getCijenaResult, string ErrMsg) {
+            this.getCijenaResult = getCijenaResult;
+            this.ErrMsg = ErrMsg;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class GetContextsRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="GetContexts", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.GetContextsRequestBody Body;
+        
+        public GetContextsRequest() {
+        }
+        
+        public GetContextsRequest(GarveDor.GetContextsRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class GetContextsRequestBody {
+        
+        public GetContextsRequestBody() {
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class GetContextsResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="GetContextsResponse", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.GetContextsResponseBody Body;
+        
+        public GetContextsResponse() {
+        }
+        
+        public GetContextsResponse(GarveDor.GetContextsResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class GetContextsResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public tempuri.org.Contexts GetContextsResult;
+        
+        public GetContextsResponseBody() {
+        }
+        
+        public GetContextsResponseBody(tempuri.org.Contexts GetContextsResult) {
+            this.GetContextsResult = GetContextsResult;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class GetPackagesRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="GetPackages", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.GetPackagesRequestBody Body;
+        
+        public GetPackagesRequest() {
+        }
+        
+        public GetPackagesRequest(GarveDor.GetPackagesRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class GetPackagesRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string Context;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string Destination;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=2)]
+        public int ErrCode;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string ErrMsg;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public string Signature;
+        
+        public GetPackagesRequestBody() {
+        }
+        
+        public GetPackagesRequestBody(string Context, string Destination, int ErrCode, string ErrMsg, string Signature) {
+            this.Context = Context;
+            this.Destination = Destination;
+            this.ErrCode = ErrCode;
+            this.ErrMsg = ErrMsg;
+            this.Signature = Signature;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class GetPackagesResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="GetPackagesResponse", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.GetPackagesResponseBody Body;
+        
+        public GetPackagesResponse() {
+        }
+        
+        public GetPackagesResponse(GarveDor.GetPackagesResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class GetPackagesResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public tempuri.org.GenericList[] GetPackagesResult;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
+        public int ErrCode;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string ErrMsg;
+        
+        public GetPackagesResponseBody() {
+        }
+        
+        public GetPackagesResponseBody(tempuri.org.GenericList[] GetPackagesResult, int ErrCode, string ErrMsg) {
+            this.GetPackagesResult = GetPackagesResult;
+            this.ErrCode = ErrCode;
+            this.ErrMsg = ErrMsg;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class CalculateAndSaveRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="CalculateAndSave", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.CalculateAndSaveRequestBody Body;
+        
+        public CalculateAndSaveRequest() {
+        }
+        
+        public CalculateAndSaveRequest(GarveDor.CalculateAndSaveRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class CalculateAndSaveRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public tempuri.org.Traveler[] EntryList;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string SalePlaceCode;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=2)]
+        public int ErrCode;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string ErrMsg;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public string Signature;
+        
+        public CalculateAndSaveRequestBody() {
+        }
+        
+        public CalculateAndSaveRequestBody(tempuri.org.Traveler[] EntryList, string SalePlaceCode, int ErrCode, string ErrMsg, string Signature) {
+            this.EntryList = EntryList;
+            this.SalePlaceCode = SalePlaceCode;
+            this.ErrCode = ErrCode;
+            this.ErrMsg = ErrMsg;
+            this.Signature = Signature;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class CalculateAndSaveResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="CalculateAndSaveResponse", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.CalculateAndSaveResponseBody Body;
+        
+        public CalculateAndSaveResponse() {
+        }
+        
+        public CalculateAndSaveResponse(GarveDor.CalculateAndSaveResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class CalculateAndSaveResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public tempuri.org.Traveler[] CalculateAndSaveResult;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
+        public int ErrCode;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string ErrMsg;
+        
+        public CalculateAndSaveResponseBody() {
+        }
+        
+        public CalculateAndSaveResponseBody(tempuri.org.Traveler[] CalculateAndSaveResult, int ErrCode, string ErrMsg) {
+            this.CalculateAndSaveResult = CalculateAndSaveResult;
+            this.ErrCode = ErrCode;
+            this.ErrMsg = ErrMsg;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class GetReservationRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="GetReservation", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.GetReservationRequestBody Body;
+        
+        public GetReservationRequest() {
+        }
+        
+        public GetReservationRequest(GarveDor.GetReservationRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class GetReservationRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public int InsuranceId;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
+        public int ErrCode;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string ErrMsg;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string Signature;
+        
+        public GetReservationRequestBody() {
+        }
+        
+        public GetReservationRequestBody(int InsuranceId, int ErrCode, string ErrMsg, string Signature) {
+            this.InsuranceId = InsuranceId;
+            this.ErrCode = ErrCode;
+            this.ErrMsg = ErrMsg;
+            this.Signature = Signature;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class GetReservationResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="GetReservationResponse", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.GetReservationResponseBody Body;
+        
+        public GetReservationResponse() {
+        }
+        
+        public GetReservationResponse(GarveDor.GetReservationResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class GetReservationResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public tempuri.org.Traveler[] GetReservationResult;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
+        public int ErrCode;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string ErrMsg;
+        
+        public GetReservationResponseBody() {
+        }
+        
+        public GetReservationResponseBody(tempuri.org.Traveler[] GetReservationResult, int ErrCode, string ErrMsg) {
+            this.GetReservationResult = GetReservationResult;
+            this.ErrCode = ErrCode;
+            this.ErrMsg = ErrMsg;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class CreatePolicyRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="CreatePolicy", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.CreatePolicyRequestBody Body;
+        
+        public CreatePolicyRequest() {
+        }
+        
+        public CreatePolicyRequest(GarveDor.CreatePolicyRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class CreatePolicyRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public int InsuranceId;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
+        public int ErrCode;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string ErrMsg;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string Signature;
+        
+        public CreatePolicyRequestBody() {
+        }
+        
+        public CreatePolicyRequestBody(int InsuranceId, int ErrCode, string ErrMsg, string Signature) {
+            this.InsuranceId = InsuranceId;
+            this.ErrCode = ErrCode;
+            this.ErrMsg = ErrMsg;
+            this.Signature = Signature;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class CreatePolicyResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="CreatePolicyResponse", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.CreatePolicyResponseBody Body;
+        
+        public CreatePolicyResponse() {
+        }
+        
+        public CreatePolicyResponse(GarveDor.CreatePolicyResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class CreatePolicyResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public string CreatePolicyResult;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
+        public int ErrCode;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string ErrMsg;
+        
+        public CreatePolicyResponseBody() {
+        }
+        
+        public CreatePolicyResponseBody(string CreatePolicyResult, int ErrCode, string ErrMsg) {
+            this.CreatePolicyResult = CreatePolicyResult;
+            this.ErrCode = ErrCode;
+            this.ErrMsg = ErrMsg;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class GetDocumentListRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="GetDocumentList", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.GetDocumentListRequestBody Body;
+        
+        public GetDocumentListRequest() {
+        }
+        
+        public GetDocumentListRequest(GarveDor.GetDocumentListRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class GetDocumentListRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public int InsuranceId;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
+        public int ErrCode;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string ErrMsg;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string Signature;
+        
+        public GetDocumentListRequestBody() {
+        }
+        
+        public GetDocumentListRequestBody(int InsuranceId, int ErrCode, string ErrMsg, string Signature) {
+            this.InsuranceId = InsuranceId;
+            this.ErrCode = ErrCode;
+            this.ErrMsg = ErrMsg;
+            this.Signature = Signature;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class GetDocumentListResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="GetDocumentListResponse", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.GetDocumentListResponseBody Body;
+        
+        public GetDocumentListResponse() {
+        }
+        
+        public GetDocumentListResponse(GarveDor.GetDocumentListResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class GetDocumentListResponseBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=0)]
+        public tempuri.org.GenericList[] GetDocumentListResult;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=1)]
+        public int ErrCode;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)]
+        public string ErrMsg;
+        
+        public GetDocumentListResponseBody() {
+        }
+        
+        public GetDocumentListResponseBody(tempuri.org.GenericList[] GetDocumentListResult, int ErrCode, string ErrMsg) {
+            this.GetDocumentListResult = GetDocumentListResult;
+            this.ErrCode = ErrCode;
+            this.ErrMsg = ErrMsg;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class GetDocumentRequest {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="GetDocument", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.GetDocumentRequestBody Body;
+        
+        public GetDocumentRequest() {
+        }
+        
+        public GetDocumentRequest(GarveDor.GetDocumentRequestBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
+    public class GetDocumentRequestBody {
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=0)]
+        public int InsuranceId;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)]
+        public string Name;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Order=2)]
+        public int ErrCode;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=3)]
+        public string ErrMsg;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=4)]
+        public string Signature;
+        
+        public GetDocumentRequestBody() {
+        }
+        
+        public GetDocumentRequestBody(int InsuranceId, string Name, int ErrCode, string ErrMsg, string Signature) {
+            this.InsuranceId = InsuranceId;
+            this.Name = Name;
+            this.ErrCode = ErrCode;
+            this.ErrMsg = ErrMsg;
+            this.Signature = Signature;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]
+    public class GetDocumentResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Name="GetDocumentResponse", Namespace="http://tempuri.org/", Order=0)]
+        public GarveDor.GetDocumentResponseBody Body;
+        
+        public GetDocumentResponse() {
+        }
+        
+        public GetDocumentResponse(GarveDor.GetDocumentResponseBody Body) {
+            this.Body = Body;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://tempuri.org/")]
     public class GetDocumentResponseBody {
         

@@ -1152,6 +1152,7 @@ namespace tempuri.org {
     }
 }
 
+namespace GarveDor {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="IPutno")]
@@ -1237,3 +1238,4 @@ namespace tempuri.org {
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IPutno/GetDocument", ReplyAction="http://tempuri.org/IPutno/GetDocumentResponse")]
         System.Threading.Tasks.Task<GetDocumentResponse> GetDocumentAsync(GetDocumentRequest request);
     }
+}
