@@ -233,6 +233,12 @@ namespace eRacunSender
                 }
             }
 
+            // Credentials not given on the command line come from the app settings.
+            eRacunSendeParamList.UserName = eRacunSendeParamList.UserName ?? ReadStringIniValue("UserName");
+            eRacunSendeParamList.Password = eRacunSendeParamList.Password ?? ReadStringIniValue("Password");
+            eRacunSendeParamList.OIB = eRacunSendeParamList.OIB ?? ReadStringIniValue("OIB");
+            eRacunSendeParamList.SoftwareID = eRacunSendeParamList.SoftwareID ?? ReadStringIniValue("SoftwareID");
+
             // "ieracuni" skips both the null-helper check and ValidateParams, so its helper gets
             // the options without validation.
             if (eRacunSendeParamList.ServiceType != "ieracuni")
@@ -260,9 +266,8 @@ namespace eRacunSender
             //
             if (eRacunSendeParamList.Action == 0)
             {
-                // Only send is wrapped in try/catch. When it throws, the exit code keeps its
-                // earlier value (0 unless set), so a failed send can still exit with 0. The other
-                // actions let exceptions end the process.
+                // Only send is wrapped in try/catch; when it throws, the exit code is UnknownError.
+                // The other actions let exceptions end the process.
                 try
                 {
                     Environment.ExitCode = eRacunSenderRequestHelper.SendInvoice(eRacunSendeParamList);
@@ -271,6 +276,7 @@ namespace eRacunSender
                 {
                     log.LogErrorMessage("Send document error:");
                     log.ProcessException(ex, false);
+                    Environment.ExitCode = (int)ERacunSender.Models.ERacunExitCode.UnknownError;
                 }
             }
             else if (eRacunSendeParamList.Action == 1)

@@ -335,7 +335,7 @@ namespace eRacunSender.ERacunSenderHelpers
 
         private int SendInvoiceToEPosta(string url, string XMLFileName, string supplierId, bool justGenerateFile, bool generateSignatureProperties, bool generateSignatureElement, CertificateParams clientCertificateParam, CertificateParams serverCertificateParam)
         {
-            string newOutputFile = System.IO.Path.GetDirectoryName(XMLFileName) + @"\" + System.IO.Path.GetFileName(XMLFileName) + ".result";
+            string newOutputFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(XMLFileName), System.IO.Path.GetFileName(XMLFileName) + ".result");
             SendB2GOutgoingInvoiceMsgDataB2GOutgoingInvoiceEnvelope docEnvelope = GenerateInvoiceEnvelope(XMLFileName, justGenerateFile, generateSignatureProperties, generateSignatureElement, clientCertificateParam);
 
             if (justGenerateFile == true)

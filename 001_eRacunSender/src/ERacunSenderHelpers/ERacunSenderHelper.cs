@@ -69,8 +69,8 @@ namespace eRacunSender.ERacunSenderHelpers
                 throw new Exception("ERROR: file \"" + paramList.FileName + "\" does not exists!");
             }
 
-            // Example: "C:\in\inv.xml" gives "C:\in\inv.xml.result".
-            sendInvoiceResultFile = Path.GetDirectoryName(paramList.FileName) + Path.DirectorySeparatorChar + Path.GetFileName(paramList.FileName) + ".result";
+            // Example: "C:\in\inv.xml" gives "C:\in\inv.xml.result", and "inv.xml" gives "inv.xml.result".
+            sendInvoiceResultFile = Path.Combine(Path.GetDirectoryName(paramList.FileName), Path.GetFileName(paramList.FileName) + ".result");
 
             // Success here means only that the input file exists and the result path is set.
             // Subclasses do the actual sending.

@@ -176,7 +176,7 @@ namespace eRacunSender.Models
                 if (string.IsNullOrEmpty(FileName) || string.IsNullOrEmpty(Container) || string.IsNullOrEmpty(Type))
                 {
                     log.LogErrorMessage("Invalid RECEIVE call. Example:");
-                    log.LogErrorMessage("For RECEIVE use: eRacunSender.exe -g \"Some_file_name.xml\" -container {inbox, outbox} -type {1,2,3} -stardate \"2015-01-01\" -enddate \"2015-01-31\"");
+                    log.LogErrorMessage("For RECEIVE use: eRacunSender.exe -g \"Some_file_name.xml\" -container {inbox, outbox} -type {1,2,3} -startdate \"2015-01-01\" -enddate \"2015-01-31\"");
                     log.LogErrorMessage("Complete param list: -un(username) -pw(password) -oib (OIB) -id (softwareID)");
                     log.LogErrorMessage("If not provided, config file will be used");
                     return false;
