@@ -29,11 +29,14 @@ namespace Fiskal
 
         public static int Timeout
         { get { return timeout; } set { timeout = value; } }
+        /// <summary>
+        /// The app setting named like the constant (cisDemoUrl, cisUrl) overrides it when present.
+        /// </summary>
         private string ServerUrl
         {
             get
             {
-                return (Demo ? cisDemoUrl : cisUrl);
+                return System.Configuration.ConfigurationManager.AppSettings[Demo ? nameof(cisDemoUrl) : nameof(cisUrl)] ?? (Demo ? cisDemoUrl : cisUrl);
             }
         }
 

@@ -1,0 +1,4 @@
+namespace Fiskal.List
+{
+    public delegate void SimpleEventHandler();
+}
