@@ -213,7 +213,7 @@ namespace eRacunSender.ERacunSenderHelpers
             //Not possible to handle as Byer will have to be manually in all cases added to the UBL format before loading it using this software
             docEnvelope.BuyerID = "9934:" + doc.SelectSingleNode("//cac:AccountingCustomerParty/cac:Party/cbc:EndpointID/text()", nsmgr).Value;
             string directID = ERacunSenderXMLUtils.ReadValue(doc.SelectSingleNode("//cac:AccountingCustomerParty/cac:Party/cac:PartyIdentification/cbc:ID/text()", nsmgr));
-            if (directID != "")
+            if (!string.IsNullOrEmpty(directID))
             {
                 if (directID.Contains("HR99:"))
                 {
@@ -303,7 +303,7 @@ namespace eRacunSender.ERacunSenderHelpers
             signedXml.SigningKey = cert.PrivateKey;
 
             KeyInfoX509Data clause = new KeyInfoX509Data();
-            clause.AddSubjectName(cert.GetNameInfo(X509NameType.SimpleName, true));
+            clause.AddSubjectName(cert.GetNameInfo(X509NameType.SimpleName, false));
             clause.AddCertificate(cert);
             keyInfo.AddClause(clause);
             signedXml.KeyInfo = keyInfo;
@@ -414,17 +414,24 @@ namespace eRacunSender.ERacunSenderHelpers
         #endregion SendInvoice
 
 
-        B2CFinaDocumentPortTypeClient CreateClient(string endpointURL, CertificateParams clientCertificateParam, CertificateParams serverCertificateParam)
+        SecurityBindingElement CreateSecurityBindingElement()
         {
             var securityVersion = MessageSecurityVersion.WSSecurity10WSTrust13WSSecureConversation13WSSecurityPolicy12BasicSecurityProfile10;
-            CustomBinding customBind = new System.ServiceModel.Channels.CustomBinding();
-            customBind.Elements.Clear();
             SecurityBindingElement securityBindingElement = SecurityBindingElement.CreateMutualCertificateBindingElement(securityVersion, true);
             securityBindingElement.EnableUnsecuredResponse = true;
             securityBindingElement.MessageSecurityVersion = securityVersion;
             securityBindingElement.SecurityHeaderLayout = SecurityHeaderLayout.Lax;
             securityBindingElement.IncludeTimestamp = true;
-            customBind.Elements.Add(securityBindingElement);
+            return securityBindingElement;
+        }
+
+        B2CFinaDocumentPortTypeClient CreateClient(string endpointURL, CertificateParams clientCertificateParam, CertificateParams serverCertificateParam)
+        {
+            CustomBinding customBind = new System.ServiceModel.Channels.CustomBinding();
+            customBind.Elements.Clear();
+            // Mono's WCF has no EnableUnsecuredResponse and no mutual-certificate message security.
+            if (Type.GetType("Mono.Runtime") == null)
+                customBind.Elements.Add(CreateSecurityBindingElement());
 
             TextMessageEncodingBindingElement txtMessageBindingElem = new TextMessageEncodingBindingElement();
             txtMessageBindingElem.MessageVersion = System.ServiceModel.Channels.MessageVersion.Soap11;

@@ -79,8 +79,8 @@ namespace eRacunSender.Models.ePostaModels
             sb.AppendLine("\t\t\t\t\t\t\t<From>" + range.From.ToString("o") + "</From>                                                                           \t");
             sb.AppendLine("\t\t\t\t\t\t\t<To>" + range.To.ToString("o") + "</To>                                                                               \t    ");
             sb.AppendLine("\t\t\t\t\t\t</DateRange>                                                                                                             \t");
-            // bool.ToString() gives "True" or "False", with a capital first letter.
-            sb.AppendLine("\t\t\t\t\t\t<AlreadyFetched>" + request.Data.InvoiceList.Filter.AlreadyFetched.ToString() + "</AlreadyFetched>               \t");
+            // xs:boolean is lower case: "true" or "false".
+            sb.AppendLine("\t\t\t\t\t\t<AlreadyFetched>" + request.Data.InvoiceList.Filter.AlreadyFetched.ToString().ToLower() + "</AlreadyFetched>               \t");
             sb.AppendLine("\t\t\t\t\t\t<DocumentTypeCode>" + request.Data.InvoiceList.Filter.DocumentTypeCode + "</DocumentTypeCode>                    \t");
             sb.AppendLine("\t\t\t\t\t</Filter>                                                                                                                    \t");
             sb.AppendLine("\t\t\t\t</ns2:InvoiceList>                                                                                                               \t");
