@@ -98,26 +98,15 @@ namespace Tests
         [Fact]
         public void MissingCredentialsComeFromTheConfig()
         {
-            var config = Path.Combine(Run.BinDir(Part), "eRacunSender.exe.config");
-            var original = File.ReadAllText(config);
             using (var stand = new StandIn("mojeracun", "--user cfg --pass cfgpw --oib 11111111111"))
             {
-                try
+                Run.WithSettings(Part, "eRacunSender.exe", new[] { "UserName", "cfg", "Password", "cfgpw", "OIB", "11111111111", "SoftwareID", "SW9" }, () =>
                 {
-                    File.WriteAllText(config, original
-                        .Replace("\"UserName\" value=\"\"", "\"UserName\" value=\"cfg\"")
-                        .Replace("\"Password\" value=\"\"", "\"Password\" value=\"cfgpw\"")
-                        .Replace("\"OIB\" value=\"\"", "\"OIB\" value=\"11111111111\"")
-                        .Replace("\"SoftwareID\" value=\"\"", "\"SoftwareID\" value=\"SW9\""));
                     var dir = Run.TempDir();
                     var result = Sender($"-servicetype mojeracun -url {stand.Address}/Send -s " + Ubl(dir), dir);
                     Assert.Equal(0, result.Code);
                     Assert.True(File.Exists(Path.Combine(dir, "ubl.xml.result")));
-                }
-                finally
-                {
-                    File.WriteAllText(config, original);
-                }
+                });
             }
         }
     }

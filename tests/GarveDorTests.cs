@@ -57,27 +57,17 @@ namespace Tests
         [Fact]
         public void WithoutOutFileTheInputGetsTheResultsAndConfigGivesTheRest()
         {
-            var config = Path.Combine(Run.BinDir(Part), "GarveDor.exe.config");
-            var original = File.ReadAllText(config);
             using (var putno = new StandIn("putno", "--agency AG2=WORD"))
             {
-                try
+                Run.WithSettings(Part, "GarveDor.exe", new[] { "AgencyCode", "AG2", "SecretWord", "WORD", "ServiceAddress", putno.Address + "/Putno.svc" }, () =>
                 {
-                    File.WriteAllText(config, original
-                        .Replace("key=\"AgencyCode\" value=\"\"", "key=\"AgencyCode\" value=\"AG2\"")
-                        .Replace("key=\"SecretWord\" value=\"\"", "key=\"SecretWord\" value=\"WORD\"")
-                        .Replace("key=\"ServiceAddress\" value=\"\"", $"key=\"ServiceAddress\" value=\"{putno.Address}/Putno.svc\""));
                     var input = Copy();
                     var pdfs = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
                     var result = Run.Program(Part, "GarveDor.exe", $"-createinsurance \"{input}\" -pdfpath \"{pdfs}\"");
                     Assert.Equal(0, result.Code);
                     Assert.Contains("using config", result.Output);
                     Assert.Equal("26", new XmlDocument { InnerXml = File.ReadAllText(input) }.SelectSingleNode("//Premium").InnerText);
-                }
-                finally
-                {
-                    File.WriteAllText(config, original);
-                }
+                });
             }
         }
 
