@@ -29,7 +29,7 @@ public static class IeRacuniStandIn
                 var request = JsonNode.Parse(await new StreamReader(context.Request.Body).ReadToEndAsync());
                 var document = Encoding.UTF8.GetString(Convert.FromBase64String(request?["document"]?.GetValue<string>() ?? ""));
                 new XmlDocument().LoadXml(document);
-                await Program.Json(context, new { importId = Guid.NewGuid().ToString("N").ToUpperInvariant(), type = request?["type"]?.ToString() });
+                await Program.Json(context, new { importId = Guid.NewGuid().ToString("N").ToUpperInvariant() });
             }
             catch (Exception e) when (e is FormatException || e is XmlException || e is System.Text.Json.JsonException)
             {

@@ -114,10 +114,6 @@ public static class PutnoStandIn
                     return Response(op, null, 2, "Unknown document " + name);
                 return Response(op, Convert.ToBase64String(Pdf(document.Description, id)));
             }
-            case "GetPackages":
-                if (!SignatureIsValid(request, Value(request, "Context")))
-                    return Response(op, null, 1, "Invalid signature");
-                return Response(op, "<GenericList><ID>1</ID><Type>80</Type><Name>Osnovni</Name><Description>Osnovni paket</Description></GenericList>");
             default:
                 return null;
         }
