@@ -18,8 +18,8 @@ namespace Tests
             return file;
         }
 
-        static (int Code, string Output) Create(StandIn putno, string input, string extra) =>
-            Run.Program(Part, "GarveDor.exe", $"-createinsurance \"{input}\" -serviceaddress {putno.Address}/Putno.svc -agencycode AG1 " + extra);
+        static (int Code, string Output) Create(StandIn putno, string input, string extra, string cwd = null) =>
+            Run.Program(Part, "GarveDor.exe", $"-createinsurance \"{input}\" -serviceaddress {putno.Address}/Putno.svc -agencycode AG1 " + extra, cwd: cwd);
 
         [Fact]
         public void CreateInsuranceFillsTravelersAndSavesPdfs()
@@ -28,8 +28,9 @@ namespace Tests
             {
                 var input = Copy();
                 var output = input + ".out.xml";
-                var pdfs = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-                var result = Create(putno, input, $"-secretword SECRET -outfilename \"{output}\" -pdfpath \"{pdfs}\"");
+                var cwd = Run.TempDir();
+                var pdfs = Path.Combine(cwd, "pdfs");
+                var result = Create(putno, input, $"-secretword SECRET -outfilename \"{output}\" -pdfpath pdfs", cwd);
                 Assert.Equal(0, result.Code);
 
                 var doc = new XmlDocument();

@@ -332,7 +332,7 @@ namespace GarveDor
                 {
                     // The document name comes from the service. The check below skips any name
                     // that resolves outside pdfPath, for example one containing "..\".
-                    string pdfFullPath = pdfPath + $@"\{insuranceID.ToString()}_{dok.Name}";
+                    string pdfFullPath = Path.Combine(pdfPath, $"{insuranceID.ToString()}_{dok.Name}");
 
                     if (!IsInsideFolder(pdfPath, pdfFullPath))
                     {
