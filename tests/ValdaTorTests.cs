@@ -204,6 +204,19 @@ namespace Tests
         }
 
         [Fact]
+        public void CallAfterATimeoutGetsItsOwnAnswer()
+        {
+            using (var pos = new StandIn("pos", "--delay 2500"))
+            {
+                var sdk = new JalsaLix(new TCPCommunicationService("127.0.0.1", pos.Port, 3000, 1000), "KEY");
+                Assert.ThrowsAny<System.TimeoutException>(() => sdk.Purchase(new PurchaseRequest { SystemId = "A-1", Amount = 10m }));
+                var response = sdk.Purchase(new PurchaseRequest { SystemId = "B-2", Amount = 70m });
+                Assert.Equal("B-2", response.SystemId);
+                Assert.Equal(70m, response.OriginalAmount);
+            }
+        }
+
+        [Fact]
         public void SimulatorAnswersAnUnknownOutcomeWithCode23()
         {
             var response = new JalsaLix(new PosSimulatorService("KEY"), "KEY").Purchase(new PurchaseRequest { SystemId = "E1", Amount = 1012m });

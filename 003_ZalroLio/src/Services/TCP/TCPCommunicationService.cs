@@ -38,6 +38,7 @@ namespace ZalroLio.Services.TCP
 
         /// <summary>
         /// Sends the request and returns the payload of the next frame; an ACK before it is skipped.
+        /// A NAK or a timeout closes the connection, so the next request connects anew.
         /// </summary>
         public string SendAndReceive(string message)
         {
@@ -53,7 +54,10 @@ namespace ZalroLio.Services.TCP
                 if (b == ACK)
                     continue;
                 if (b == NAK)
+                {
+                    Close();
                     throw new InvalidOperationException("The terminal answered NAK");
+                }
                 if (b == STX)
                     return ReadFramePayload();
             }
@@ -171,6 +175,7 @@ namespace ZalroLio.Services.TCP
             catch (IOException ex) when (ex.InnerException is SocketException se &&
                                          (se.SocketErrorCode == SocketError.TimedOut || se.SocketErrorCode == SocketError.WouldBlock))
             {
+                Close();
                 throw new TimeoutException($"No answer from the terminal within {_responseTimeout} ms", ex);
             }
         }
