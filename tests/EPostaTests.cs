@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Security;
 using System.Security.Cryptography.Xml;
 using System.Xml;
 using Xunit;
@@ -120,6 +121,18 @@ namespace Tests
             Assert.Contains($"<InterniBroj>{number}</InterniBroj>", status);
 
             Assert.Equal(10, Sender(Common + $"-status {number} status.xml -year 2025").Code);
+        }
+
+        [Fact]
+        public void MarkupInTheInvoiceNumberIsEscaped()
+        {
+            var number = Unique("A&B-");
+            File.WriteAllText(Path.Combine(dir, "amp.xml"), File.ReadAllText(Run.Data("ubl.xml")).Replace("1-P1-1", SecurityElement.Escape(number)));
+            Assert.Equal(0, Sender(Common + "-s amp.xml").Code);
+            Assert.Equal(0, Sender(Common + $"-status \"{number}\" status.xml -year 2026").Code);
+            var status = new XmlDocument();
+            status.Load(Path.Combine(dir, "status.xml"));
+            Assert.Equal(number, status.SelectSingleNode("//InterniBroj").InnerText);
         }
 
         [Fact]

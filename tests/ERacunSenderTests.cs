@@ -93,6 +93,9 @@ namespace Tests
             var receive = Sender("-servicetype pondi " + url + Credentials + " -g out.xml -type 1");
             Assert.Equal(1, receive.Code);
             Assert.Contains("-startdate", receive.Output);
+            var noValue = Sender("-servicetype mojeracun " + url + Credentials + " -status 1001");
+            Assert.Equal(1, noValue.Code);
+            Assert.Contains("missing its value", noValue.Output);
         }
 
         [Fact]

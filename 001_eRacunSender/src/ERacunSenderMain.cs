@@ -40,197 +40,207 @@ namespace eRacunSender
             //
             // Parsiranje parametera
             //
-            for (int i = 0; i < args.Length; i++)
+            try
             {
-                // Each flag reads the argument after it, and "-status" reads two. A flag given as
-                // the last argument makes args[i + 1] throw IndexOutOfRangeException. Values are
-                // not skipped, so a value that matches a flag name is also treated as that flag.
-                if (args[i].ToLower() == "-servicetype")
+                for (int i = 0; i < args.Length; i++)
                 {
-                    // Provjeri da li sam słuęi za MojERačun
-                    if (args[i +1].ToLower() == "mojeracun")
+                    // Each flag reads the argument after it, and "-status" reads two. A flag given as
+                    // the last argument makes args[i + 1] throw IndexOutOfRangeException, an invalid
+                    // call below. Values are not skipped, so a value that matches a flag name is also
+                    // treated as that flag.
+                    if (args[i].ToLower() == "-servicetype")
                     {
-                        // "mojeracun" and "pondi" share the same helper class. Only ServiceType
-                        // tells them apart further on.
-                        eRacunSenderRequestHelper = new ERacunSenderMojeRacunHelper(log);
-                        eRacunSendeParamList.ServiceType = "mojeracun";
+                        // Provjeri da li sam słuęi za MojERačun
+                        if (args[i +1].ToLower() == "mojeracun")
+                        {
+                            // "mojeracun" and "pondi" share the same helper class. Only ServiceType
+                            // tells them apart further on.
+                            eRacunSenderRequestHelper = new ERacunSenderMojeRacunHelper(log);
+                            eRacunSendeParamList.ServiceType = "mojeracun";
+                        }
+                        else if (args[i + 1].ToLower() == "pondi")
+                        {
+                            eRacunSenderRequestHelper = new ERacunSenderMojeRacunHelper(log);
+                            eRacunSendeParamList.ServiceType = "pondi";
+                        }
+                        else if (args[i +1].ToLower() == "eposta")
+                        {
+                             eRacunSenderRequestHelper = new ERacunSenderEPostaHelper(log);
+                            eRacunSendeParamList.ServiceType = "eposta";
+                        }
+                        else if (args[i +1].ToLower() == "ieracuni")
+                        {
+                          eRacunSenderRequestHelper = new ERacunSenderIERacuniHelper(log);
+                          eRacunSendeParamList.ServiceType  = "ieracuni";
+                        }
+                        else
+                        {
+                            // Any service name not listed above stops the run at once with exit code
+                            // 1, even if other options would be valid.
+                            log.LogErrorMessage("Service type not supported. Use 'mojeracun or' 'eposta'");
+                            Environment.ExitCode = 1;
+                            return Environment.ExitCode;
+                        }
                     }
-                    else if (args[i + 1].ToLower() == "pondi")
+
+                    if (args[i].ToLower() == "-url")
                     {
-                        eRacunSenderRequestHelper = new ERacunSenderMojeRacunHelper(log);
-                        eRacunSendeParamList.ServiceType = "pondi";
+                        eRacunSendeParamList.URL = args[i + 1];
                     }
-                    else if (args[i +1].ToLower() == "eposta")
+
+                    if (args[i].ToLower() == "-res")
                     {
-                         eRacunSenderRequestHelper = new ERacunSenderEPostaHelper(log);
-                        eRacunSendeParamList.ServiceType = "eposta";
+                        // Action codes: 0 send, 1 resend, 2 status, 3 receive. If several action flags
+                        // are given, the last one on the command line wins.
+                        eRacunSendeParamList.Action = 1;
+                        eRacunSendeParamList.InvoiceID = args[i + 1];
                     }
-                    else if (args[i +1].ToLower() == "ieracuni")
+
+                    if (args[i].ToLower() == "-status")
                     {
-                      eRacunSenderRequestHelper = new ERacunSenderIERacuniHelper(log);
-                      eRacunSendeParamList.ServiceType  = "ieracuni";
+                        // "-status" takes two values in order: the invoice ID and then the file name.
+                        // For example, "-status 12345 out.xml" sets InvoiceID to 12345 and FileName to
+                        // out.xml.
+                        eRacunSendeParamList.FileName = args[i + 2];
+                        eRacunSendeParamList.InvoiceID = args[i + 1];
+                        eRacunSendeParamList.Action = 2;
                     }
-                    else
+
+                    if (args[i].ToLower() == "-year")
                     {
-                        // Any service name not listed above stops the run at once with exit code
-                        // 1, even if other options would be valid.
-                        log.LogErrorMessage("Service type not supported. Use 'mojeracun or' 'eposta'");
-                        Environment.ExitCode = 1;
-                        return Environment.ExitCode;
+                        eRacunSendeParamList.Year = args[i + 1];
+                    }
+
+                    if (args[i].ToLower() == "-s")
+                    {
+                        eRacunSendeParamList.FileName = args[i + 1];
+                        eRacunSendeParamList.Action = 0;
+                    }
+
+                    if (args[i].ToLower() == "-output")
+                    {
+                        eRacunSendeParamList.Output = args[i + 1];
+                    }
+
+                    if (args[i].ToLower() == "-un")
+                    {
+                        eRacunSendeParamList.UserName = args[i + 1];
+                    }
+
+                    if (args[i].ToLower() == "-pw")
+                    {
+                        eRacunSendeParamList.Password = args[i + 1];
+                    }
+
+                    if (args[i].ToLower() == "-oib")
+                    {
+                        eRacunSendeParamList.OIB = args[i + 1];
+                    }
+
+                    if (args[i].ToLower() == "-id")
+                    {
+                        eRacunSendeParamList.SoftwareID = args[i + 1];
+                    }
+
+                    if (args[i].ToLower() == "-docid")
+                    {
+                        eRacunSendeParamList.DocId = args[i + 1];
+                    }
+
+                    if (args[i].ToLower() == "-apiuser")
+                    {
+                        eRacunSendeParamList.ApiUser = args[i + 1];
+                    }
+
+                    if (args[i].ToLower() == "-apipass")
+                    {
+                        eRacunSendeParamList.ApiPass = args[i + 1];
+                    }
+
+                    if (args[i].ToLower() == "-doctype")
+                    {
+                        eRacunSendeParamList.DocType = args[i + 1];
+                    }
+
+                    if (args[i].ToLower() == "-g")
+                    {
+                        eRacunSendeParamList.FileName = args[i + 1];
+                        eRacunSendeParamList.Action = 3;
+                    }
+
+                    if (args[i].ToLower() == "-container")
+                    {
+                        eRacunSendeParamList.Container = args[i + 1];
+                    }
+
+                    if (args[i].ToLower() == "-type")
+                    {
+                        eRacunSendeParamList.Type = args[i + 1];
+                    }
+                    if (args[i].ToLower() == "-startdate")
+                    {
+                        eRacunSendeParamList.StartDate = args[i + 1];
+                    }
+
+                    if (args[i].ToLower() == "-enddate")
+                    {
+                        eRacunSendeParamList.EndDate = args[i + 1];
+                    }
+
+                    if (args[i].ToLower() == "-hir")
+                    {
+                        eRacunSendeParamList.HIR = args[i + 1];
+                    }
+
+                    if (args[i].ToLower() == "-outcert")
+                    {
+                        eRacunSendeParamList.ClientCertificate.Name = args[i + 1];
+                    }
+
+                    if (args[i].ToLower() == "-incert")
+                    {
+                        eRacunSendeParamList.ServerCertificate.Name = args[i + 1];
+                    }
+
+                    if (args[i].ToLower() == "-incertstorename")
+                    {
+                        // The store, location and find-type options take the numeric value of the .NET
+                        // enum, not its name. Convert.ToInt32 throws on text that is not a number, and
+                        // the cast accepts numbers outside the defined values.
+                        eRacunSendeParamList.ServerCertificate.StoreName = (StoreName)Convert.ToInt32(args[i + 1]);
+                    }
+
+                    if (args[i].ToLower() == "-incertstorelocation")
+                    {
+                        eRacunSendeParamList.ServerCertificate.StoreLocation = (StoreLocation)Convert.ToInt32(args[i + 1]);
+                    }
+
+                    if (args[i].ToLower() == "-incertfindtype")
+                    {
+                        eRacunSendeParamList.ServerCertificate.FindType = (X509FindType)Convert.ToInt32(args[i + 1]);
+                    }
+
+                    if (args[i].ToLower() == "-outcertstorename")
+                    {
+                        eRacunSendeParamList.ClientCertificate.StoreName = (StoreName)Convert.ToInt32(args[i + 1]);
+                    }
+
+                    if (args[i].ToLower() == "-outcertstorelocation")
+                    {
+                        eRacunSendeParamList.ClientCertificate.StoreLocation = (StoreLocation)Convert.ToInt32(args[i + 1]);
+                    }
+
+                    if (args[i].ToLower() == "-outcertfindtype")
+                    {
+                        eRacunSendeParamList.ClientCertificate.FindType = (X509FindType)Convert.ToInt32(args[i + 1]);
                     }
                 }
-
-                if (args[i].ToLower() == "-url")
-                {
-                    eRacunSendeParamList.URL = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-res")
-                {
-                    // Action codes: 0 send, 1 resend, 2 status, 3 receive. If several action flags
-                    // are given, the last one on the command line wins.
-                    eRacunSendeParamList.Action = 1;
-                    eRacunSendeParamList.InvoiceID = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-status")
-                {
-                    // "-status" takes two values in order: the invoice ID and then the file name.
-                    // For example, "-status 12345 out.xml" sets InvoiceID to 12345 and FileName to
-                    // out.xml.
-                    eRacunSendeParamList.FileName = args[i + 2];
-                    eRacunSendeParamList.InvoiceID = args[i + 1];
-                    eRacunSendeParamList.Action = 2;
-                }
-
-                if (args[i].ToLower() == "-year")
-                {
-                    eRacunSendeParamList.Year = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-s")
-                {
-                    eRacunSendeParamList.FileName = args[i + 1];
-                    eRacunSendeParamList.Action = 0;
-                }
-
-                if (args[i].ToLower() == "-output")
-                {
-                    eRacunSendeParamList.Output = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-un")
-                {
-                    eRacunSendeParamList.UserName = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-pw")
-                {
-                    eRacunSendeParamList.Password = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-oib")
-                {
-                    eRacunSendeParamList.OIB = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-id")
-                {
-                    eRacunSendeParamList.SoftwareID = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-docid")
-                {
-                    eRacunSendeParamList.DocId = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-apiuser")
-                {
-                    eRacunSendeParamList.ApiUser = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-apipass")
-                {
-                    eRacunSendeParamList.ApiPass = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-doctype")
-                {
-                    eRacunSendeParamList.DocType = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-g")
-                {
-                    eRacunSendeParamList.FileName = args[i + 1];
-                    eRacunSendeParamList.Action = 3;
-                }
-
-                if (args[i].ToLower() == "-container")
-                {
-                    eRacunSendeParamList.Container = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-type")
-                {
-                    eRacunSendeParamList.Type = args[i + 1];
-                }
-                if (args[i].ToLower() == "-startdate")
-                {
-                    eRacunSendeParamList.StartDate = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-enddate")
-                {
-                    eRacunSendeParamList.EndDate = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-hir")
-                {
-                    eRacunSendeParamList.HIR = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-outcert")
-                {
-                    eRacunSendeParamList.ClientCertificate.Name = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-incert")
-                {
-                    eRacunSendeParamList.ServerCertificate.Name = args[i + 1];
-                }
-
-                if (args[i].ToLower() == "-incertstorename")
-                {
-                    // The store, location and find-type options take the numeric value of the .NET
-                    // enum, not its name. Convert.ToInt32 throws on text that is not a number, and
-                    // the cast accepts numbers outside the defined values.
-                    eRacunSendeParamList.ServerCertificate.StoreName = (StoreName)Convert.ToInt32(args[i + 1]);
-                }
-
-                if (args[i].ToLower() == "-incertstorelocation")
-                {
-                    eRacunSendeParamList.ServerCertificate.StoreLocation = (StoreLocation)Convert.ToInt32(args[i + 1]);
-                }
-
-                if (args[i].ToLower() == "-incertfindtype")
-                {
-                    eRacunSendeParamList.ServerCertificate.FindType = (X509FindType)Convert.ToInt32(args[i + 1]);
-                }
-
-                if (args[i].ToLower() == "-outcertstorename")
-                {
-                    eRacunSendeParamList.ClientCertificate.StoreName = (StoreName)Convert.ToInt32(args[i + 1]);
-                }
-
-                if (args[i].ToLower() == "-outcertstorelocation")
-                {
-                    eRacunSendeParamList.ClientCertificate.StoreLocation = (StoreLocation)Convert.ToInt32(args[i + 1]);
-                }
-
-                if (args[i].ToLower() == "-outcertfindtype")
-                {
-                    eRacunSendeParamList.ClientCertificate.FindType = (X509FindType)Convert.ToInt32(args[i + 1]);
-                }
+            }
+            catch (IndexOutOfRangeException)
+            {
+                log.LogErrorMessage("Invalid call. An option at the end is missing its value.");
+                Environment.ExitCode = 1;
+                return Environment.ExitCode;
             }
 
             // Credentials not given on the command line come from the app settings.
@@ -304,8 +314,8 @@ namespace eRacunSender
                 // These lines are only reached when Action is not 0 to 3. Action defaults to 0, so
                 // a run with no action flag takes the send path, not this one.
                 log.LogErrorMessage("For FILE SEND use: eRacunSender.exe -s \"C:\\test.xml\"");
-                log.LogErrorMessage("For RESEND use: eRacunSender.exe -res");
-                log.LogErrorMessage("For GETSTATUS use: eRacunSender.exe -status");
+                log.LogErrorMessage("For RESEND use: eRacunSender.exe -res 12345");
+                log.LogErrorMessage("For GETSTATUS use: eRacunSender.exe -status 12345 \"status.xml\"");
                 log.LogErrorMessage("For RECEIVE use: eRacunSender.exe -g");
                 log.LogErrorMessage("Complete param list: -un(username) -pw(password) -oib (OIB) -id (softwareID)");
 

@@ -9,6 +9,7 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Security;
+using System.Security;
 using eRacunSender.ERacunSenderHelpers.ERacunSenderUtils;
 using System.IO;
 using System.Security.Cryptography;
@@ -73,10 +74,10 @@ namespace eRacunSender.ERacunSenderHelpers
                     sb.AppendLine("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
                     sb.AppendLine("<ArrayOfMerRacunStatus xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\">");
                     sb.AppendLine("  <merRacunStatus>");
-                    sb.AppendLine($"    <ID>{res.B2GOutgoingInvoiceStatus.InvoiceID}</ID>");
-                    sb.AppendLine($"    <InterniBroj>{res.B2GOutgoingInvoiceStatus.SupplierInvoiceID}</InterniBroj>");
+                    sb.AppendLine($"    <ID>{SecurityElement.Escape(res.B2GOutgoingInvoiceStatus.InvoiceID)}</ID>");
+                    sb.AppendLine($"    <InterniBroj>{SecurityElement.Escape(res.B2GOutgoingInvoiceStatus.SupplierInvoiceID)}</InterniBroj>");
                     sb.AppendLine($"    <SupplierName>N/A</SupplierName>");
-                    sb.AppendLine($"    <SupplierID>{res.B2GOutgoingInvoiceStatus.SupplierID}</SupplierID>");
+                    sb.AppendLine($"    <SupplierID>{SecurityElement.Escape(res.B2GOutgoingInvoiceStatus.SupplierID)}</SupplierID>");
                     sb.AppendLine($"    <Status>{MapStatusResponse(res.B2GOutgoingInvoiceStatus.DocumentStatus[0].StatusCode)}</Status>");
                     sb.AppendLine($"    <Type>1</Type>");
                     sb.AppendLine($"    <ParentDocumentID>N/A</ParentDocumentID>");
@@ -287,7 +288,7 @@ namespace eRacunSender.ERacunSenderHelpers
                 pSig2.AddProperty(nameProp);
 
                 XmlElement dateProp = xmlInvoice.CreateElement("M", "http://ns.adobe.com/pdf/2006");
-                dateProp.InnerText = "D:20190709125954 + 02'00'";
+                dateProp.InnerText = "D:" + DateTime.Now.ToString("yyyyMMddHHmmss zzz").Replace(":", "'") + "'";
                 pSig2.AddProperty(dateProp);
             }
             else
@@ -459,7 +460,7 @@ namespace eRacunSender.ERacunSenderHelpers
                 }
             };
             res.ClientCredentials.ServiceCertificate.SetDefaultCertificate(serverCertificateParam.StoreLocation, serverCertificateParam.StoreName, serverCertificateParam.FindType, serverCertificateParam.Name);
-            res.ClientCredentials.ServiceCertificate.Authentication.CertificateValidationMode = System.ServiceModel.Security.X509CertificateValidationMode.None;
+            res.ClientCredentials.ServiceCertificate.Authentication.CertificateValidationMode = System.ServiceModel.Security.X509CertificateValidationMode.PeerOrChainTrust;
             res.ClientCredentials.ServiceCertificate.Authentication.TrustedStoreLocation = StoreLocation.LocalMachine;
             res.ClientCredentials.ClientCertificate.SetCertificate(clientCertificateParam.StoreLocation, clientCertificateParam.StoreName, clientCertificateParam.FindType, clientCertificateParam.Name);
 

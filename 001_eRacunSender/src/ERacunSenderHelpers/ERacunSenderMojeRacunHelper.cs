@@ -228,10 +228,9 @@ namespace eRacunSender.ERacunSenderHelpers
                     {
                         responseFromServer = sr.ReadToEnd();
                         // If response is XML, write it to the file
-                        if (response.ContentType == "text/xml; charset=utf-8")
+                        if (response.ContentType.Replace(" ", "").ToLower() == "text/xml;charset=utf-8")
                         {
-                            // Only the exact content type "text/xml; charset=utf-8" takes this
-                            // path. Any other spelling is parsed as JSON.
+                            // "text/xml; charset=utf-8" in any case, with or without the space.
                             using (var tw = new StreamWriter(paramList.FileName))
                             {
                                 tw.Write(responseFromServer);
@@ -267,9 +266,9 @@ namespace eRacunSender.ERacunSenderHelpers
                         }
 
 
-                        log.LogInfoMessage("Data sent!");
-                        // A JSON reply with no error returns Success but writes no file, so
-                        // FileName stays absent.
+                        // A JSON reply with no error is the status data, saved as it came.
+                        File.WriteAllText(paramList.FileName, responseFromServer);
+                        log.LogInfoMessage("Status data saved to file: " + paramList.FileName);
                         return (int)ERacunExitCode.Success;
                     }
                 }
@@ -357,9 +356,9 @@ namespace eRacunSender.ERacunSenderHelpers
                     {
                         responseFromServer = sr.ReadToEnd();
                         // If response is XML, write it to the file
-                        if (response.ContentType == "text/xml; charset=utf-8" || response.ContentType == "text/xml;charset=utf-8")
+                        if (response.ContentType.Replace(" ", "").ToLower() == "text/xml;charset=utf-8")
                         {
-                            // XML is accepted here with or without a space before charset.
+                            // XML is accepted here in any case, with or without a space before charset.
                             using (var tw = new StreamWriter(paramList.FileName))
                             {
                                 tw.Write(responseFromServer);
@@ -395,7 +394,8 @@ namespace eRacunSender.ERacunSenderHelpers
                             return (int)ERacunExitCode.UnknownError;
                         }
 
-                        log.LogInfoMessage("Data sent!");
+                        File.WriteAllText(paramList.FileName, responseFromServer);
+                        log.LogInfoMessage("Status data saved to file: " + paramList.FileName);
                         return (int)ERacunExitCode.Success;
                     }
                 }

@@ -1,6 +1,7 @@
 using eRacunSender.ERacunWebServiceProxys.eRacunePostaWebSvcProxy;
 using eRacunSender.LogService;
 using System;
+using System.Security;
 using System.Text;
 using System.Xml;
 
@@ -24,6 +25,8 @@ namespace eRacunSender.Models.ePostaModels
                 MessageAck.AckStatus = responseBody.GetElementsByTagName("AckStatus")[0].InnerText;
                 MessageAck.AckStatusCode = Convert.ToInt16(responseBody.GetElementsByTagName("AckStatusCode")[0].InnerText);
                 MessageAck.AckStatusText = responseBody.GetElementsByTagName("AckStatusText")[0].InnerText;
+                // The ack is kept even when the paging part is missing, as in an error reply.
+                response.MessageAck = MessageAck;
 
                 PagingType Paging = new PagingType();
                 // The paging values are copied as strings, with no check that they are numbers.
@@ -33,9 +36,8 @@ namespace eRacunSender.Models.ePostaModels
 
 
 
-                // The response is only assigned after every element has been read. If any lookup
-                // fails, the catch leaves MessageAck and InvoiceList unset on the response.
-                response.MessageAck = MessageAck;
+                // InvoiceList is only assigned after every paging element has been read. If any
+                // lookup fails, the catch leaves it unset on the response.
                 GetInvoiceListAckMsgInvoiceList InvoiceList = new GetInvoiceListAckMsgInvoiceList();
                 InvoiceList.Paging = Paging;
                 response.InvoiceList = InvoiceList;
@@ -63,7 +65,7 @@ namespace eRacunSender.Models.ePostaModels
             sb.AppendLine("\t\t<ns2:GetInvoiceListMsg xmlns=\"http://fina.hr/eracun/boxwebservicecomponents\" xmlns:ns2=\"http://fina.hr/ebox/ws/GetInvoiceList/v0.1\"> \t");
             sb.AppendLine("\t\t\t<HeaderBuyer>                                                                                                                        \t");
             sb.AppendLine("\t\t\t\t<MessageID>" + request.HeaderBuyer.MessageID + "</MessageID>                                                             \t");
-            sb.AppendLine("\t\t\t\t<BuyerID>" + request.HeaderBuyer.BuyerID + "</BuyerID>                                                                   \t");
+            sb.AppendLine("\t\t\t\t<BuyerID>" + SecurityElement.Escape(request.HeaderBuyer.BuyerID) + "</BuyerID>                                                                   \t");
             sb.AppendLine("\t\t\t\t<MessageType>" + request.HeaderBuyer.MessageType + "</MessageType>                                                      \t");
             sb.AppendLine("\t\t\t</HeaderBuyer>                                                                                                                       \t");
             sb.AppendLine("\t\t\t<ns2:Data>                                                                                                                           \t");

@@ -2,6 +2,7 @@ using eRacunSender.ERacunWebServiceProxys.eRacunePostaWebSvcProxy;
 using eRacunSender.ERacunSenderHelpers.ERacunSenderUtils;
 using eRacunSender.LogService;
 using System;
+using System.Security;
 using System.Text;
 using System.Xml;
 
@@ -25,9 +26,8 @@ namespace eRacunSender.Models.ePostaModels
         }
 
         /// <summary>
-        /// The values are joined into the XML without escaping, so an ID that contains '&lt;' or
-        /// '&amp;' produces a malformed request. The trailing spaces on each line are whitespace
-        /// between elements.
+        /// The values given by the caller are escaped as XML text. The trailing spaces on each line
+        /// are whitespace between elements.
         /// </summary>
         public string GenerateRequest()
         {
@@ -35,13 +35,13 @@ namespace eRacunSender.Models.ePostaModels
             sb.AppendLine("\t\t<ns2:GetB2GOutgoingInvoiceStatusMsg xmlns=\"http://fina.hr/eracun/boxwebservicecomponents\" xmlns:ns2=\"http://fina.hr/ebox/ws/GetB2GOutgoingInvoiceStatus/v0.1\">");
             sb.AppendLine("\t\t\t<HeaderSupplier>                                                                                                                                             ");
             sb.AppendLine("\t\t\t\t<MessageID>" + request.HeaderSupplier.MessageID + "</MessageID>                                                                                              ");
-            sb.AppendLine("\t\t\t\t<SupplierID>" + request.HeaderSupplier.SupplierID + "</SupplierID>                                                                                                                             ");
+            sb.AppendLine("\t\t\t\t<SupplierID>" + SecurityElement.Escape(request.HeaderSupplier.SupplierID) + "</SupplierID>                                                                                                                             ");
             sb.AppendLine("\t\t\t\t<MessageType>" + request.HeaderSupplier.MessageType + "</MessageType>                                                                                                                            ");
             sb.AppendLine("\t\t\t</HeaderSupplier>                                                                                                                                            ");
             sb.AppendLine("\t\t\t<ns2:Data>                                                                                                                                                   ");
             sb.AppendLine("\t\t\t\t<ns2:B2GOutgoingInvoiceStatus>                                                                                                                           ");
-            sb.AppendLine("\t\t\t\t\t<ns2:SupplierInvoiceID>" + request.Data.B2GOutgoingInvoiceStatus.SupplierInvoiceID + "</ns2:SupplierInvoiceID>                                                                                    ");
-            sb.AppendLine("\t\t\t\t\t<ns2:InvoiceYear>" + request.Data.B2GOutgoingInvoiceStatus.InvoiceYear + "</ns2:InvoiceYear>                                                                                                              ");
+            sb.AppendLine("\t\t\t\t\t<ns2:SupplierInvoiceID>" + SecurityElement.Escape(request.Data.B2GOutgoingInvoiceStatus.SupplierInvoiceID) + "</ns2:SupplierInvoiceID>                                                                                    ");
+            sb.AppendLine("\t\t\t\t\t<ns2:InvoiceYear>" + SecurityElement.Escape(request.Data.B2GOutgoingInvoiceStatus.InvoiceYear) + "</ns2:InvoiceYear>                                                                                                              ");
             sb.AppendLine("\t\t\t\t</ns2:B2GOutgoingInvoiceStatus>                                                                                                                          ");
             sb.AppendLine("\t\t\t</ns2:Data>                                                                                                                                                  ");
             sb.AppendLine("\t\t</ns2:GetB2GOutgoingInvoiceStatusMsg>                                                                                                                            ");

@@ -1,5 +1,6 @@
 using eRacunSender.ERacunWebServiceProxys.eRacunePostaWebSvcProxy;
 using System;
+using System.Security;
 using System.Text;
 using System.Xml;
 
@@ -40,20 +41,20 @@ namespace eRacunSender.Models.ePostaModels
             sb.AppendLine("\t\t<ns2:SendB2GOutgoingInvoiceMsg xmlns=\"http://fina.hr/eracun/boxwebservicecomponents\" xmlns:ns2=\"http://fina.hr/ebox/ws/SendB2GOutgoingInvoice/v0.1\">  ");
             sb.AppendLine("\t\t\t<HeaderSupplier>\t\t                                                                                                                              ");
             sb.AppendLine("\t\t\t\t<MessageID>" + request.HeaderSupplier.MessageID + "</MessageID>");
-            sb.AppendLine("\t\t\t\t<SupplierID>" + request.HeaderSupplier.SupplierID + "</SupplierID>");
+            sb.AppendLine("\t\t\t\t<SupplierID>" + SecurityElement.Escape(request.HeaderSupplier.SupplierID) + "</SupplierID>");
             sb.AppendLine("\t\t\t\t<MessageType>" + request.HeaderSupplier.MessageType + "</MessageType>");
             sb.AppendLine("\t\t\t</HeaderSupplier>");
             sb.AppendLine("\t\t\t<ns2:Data>");
             sb.AppendLine("\t\t\t\t<ns2:B2GOutgoingInvoiceEnvelope>");
             sb.AppendLine("\t\t\t\t\t<ns2:XMLStandard>" + request.Data.B2GOutgoingInvoiceEnvelope.XMLStandard + "</ns2:XMLStandard>");
             sb.AppendLine("\t\t\t\t\t<ns2:SpecificationIdentifier>" + request.Data.B2GOutgoingInvoiceEnvelope.SpecificationIdentifier + "</ns2:SpecificationIdentifier>");
-            sb.AppendLine("\t\t\t\t\t<ns2:SupplierInvoiceID>" + request.Data.B2GOutgoingInvoiceEnvelope.SupplierInvoiceID + "</ns2:SupplierInvoiceID>");
-            sb.AppendLine("\t\t\t\t\t<ns2:BuyerID>" + request.Data.B2GOutgoingInvoiceEnvelope.BuyerID + "</ns2:BuyerID>");
+            sb.AppendLine("\t\t\t\t\t<ns2:SupplierInvoiceID>" + SecurityElement.Escape(request.Data.B2GOutgoingInvoiceEnvelope.SupplierInvoiceID) + "</ns2:SupplierInvoiceID>");
+            sb.AppendLine("\t\t\t\t\t<ns2:BuyerID>" + SecurityElement.Escape(request.Data.B2GOutgoingInvoiceEnvelope.BuyerID) + "</ns2:BuyerID>");
             // AdditionalBuyerID is written only when it is present. An empty value leaves the
             // element out entirely.
             if (!string.IsNullOrEmpty(request.Data.B2GOutgoingInvoiceEnvelope.AdditionalBuyerID))
             {
-                sb.AppendLine("\t\t\t\t<ns2:AdditionalBuyerID>" + request.Data.B2GOutgoingInvoiceEnvelope.AdditionalBuyerID + "</ns2:AdditionalBuyerID>");
+                sb.AppendLine("\t\t\t\t<ns2:AdditionalBuyerID>" + SecurityElement.Escape(request.Data.B2GOutgoingInvoiceEnvelope.AdditionalBuyerID) + "</ns2:AdditionalBuyerID>");
             }
             // The invoice bytes are sent as Base64 text in the element. Convert.ToBase64String
             // throws if InvoiceEnvelope is null.
