@@ -31,10 +31,10 @@ namespace Tests
             UseService(Cis);
         }
 
-        public void UseService(StandIn cis)
+        public void UseService(StandIn cis, string certificateName = "localhost")
         {
             File.WriteAllText(config, original.Replace("<appSettings>",
-                $"<appSettings><add key=\"cisDemoUrl\" value=\"{cis.Address}/FiskalizacijaServiceTest\" />"));
+                $"<appSettings><add key=\"cisDemoUrl\" value=\"{cis.Address}/FiskalizacijaServiceTest\" /><add key=\"cisDemoCertificate\" value=\"{certificateName}\" />"));
         }
 
         public void Dispose()
@@ -135,6 +135,11 @@ namespace Tests
                 var result = Fiskal($"-t 1 -i in.txt {Certificate}", Premises("POS5"));
                 Assert.Equal(1, result.Code);
                 Assert.StartsWith("13;", result.Lines[1]);
+
+                fixture.UseService(fixture.Cis, "fiskalcistest");
+                var otherSigner = Fiskal($"-t 1 -i in.txt {Certificate}", Premises("POS6"));
+                Assert.Equal(1, otherSigner.Code);
+                Assert.StartsWith("13;", otherSigner.Lines[1]);
             }
             finally
             {

@@ -103,7 +103,7 @@ namespace Fiskal
         public bool VerifyXmlDoc(XmlDocument xmlDoc)
         {
             if (xmlDoc == null)
-                throw new ArgumentNullException("Dokument ne može biti null.", "xmlDoc");
+                throw new ArgumentNullException("xmlDoc", "Dokument ne može biti null.");
 
             XmlNodeList nodeList = xmlDoc.GetElementsByTagName("Signature");
 
@@ -149,6 +149,14 @@ namespace Fiskal
                 Program.DebugLines.Add(String.Format("DEBUG0031 ({0:HH.mm.ss}): Couldn't verify received certificate using basic chain validation policy.", DateTime.Now));
                 FiskException fe = new FiskException("Primljeni XML sadrži nepovjerljivi certifikat.", "", ProtectionCode);
                 fe.AddError(ErrorCodes.NoCertificate, "Primljeni XML sadrži nepovjerljivi certifikat.");
+                throw fe;
+            }
+
+            if (certificate.GetNameInfo(X509NameType.SimpleName, false) != XMLSigner.ServerCertificateName)
+            {
+                Program.DebugLines.Add(String.Format("DEBUG0036 ({0:HH.mm.ss}): Received certificate is not issued to {1}.", DateTime.Now, XMLSigner.ServerCertificateName));
+                FiskException fe = new FiskException("Primljeni XML nije potpisao CIS.", "", ProtectionCode);
+                fe.AddError(ErrorCodes.NoCertificate, "Primljeni XML nije potpisao CIS.");
                 throw fe;
             }
 

@@ -110,7 +110,8 @@ namespace Fiskal
             {
                 Console.WriteLine(fe.Message);
                 string output = String.Format("{3}{0}{1}{0}{2}", Environment.NewLine, fe.Errors, fe.StackTrace, fe.OutputParameters);
-                FullTextWriter.Write(ap.OutputFileName, output, ap.CodePage);
+                // ap is null when the arguments could not be parsed.
+                FullTextWriter.Write(ap?.OutputFileName ?? "jir.txt", output, ap?.CodePage ?? "CP1250");
                 bluej = true;
             }
             catch (Exception e)
@@ -121,7 +122,8 @@ namespace Fiskal
                     ErrorLogXT.SerializeLog(ErrLog), 
                     e.StackTrace, 
                     22);
-                FullTextWriter.Write(ap.OutputFileName, output, ap.CodePage);
+                // ap is null when the arguments could not be parsed.
+                FullTextWriter.Write(ap?.OutputFileName ?? "jir.txt", output, ap?.CodePage ?? "CP1250");
                 bluej = true;
             }
 

@@ -22,6 +22,8 @@ namespace Fiskal
         public static bool Demo { get; set; }
         const string cisDemoUrl = "https://cistest.apis-it.hr:8449/FiskalizacijaServiceTest";
         const string cisUrl = "https://cis.porezna-uprava.hr:8449/FiskalizacijaService";
+        const string cisDemoCertificate = "fiskalcistest";
+        const string cisCertificate = "fiskalcis";
         /// <summary>
         /// Request timeout in milliseconds, shared by all instances.
         /// </summary>
@@ -37,6 +39,18 @@ namespace Fiskal
             get
             {
                 return System.Configuration.ConfigurationManager.AppSettings[Demo ? nameof(cisDemoUrl) : nameof(cisUrl)] ?? (Demo ? cisDemoUrl : cisUrl);
+            }
+        }
+
+        /// <summary>
+        /// Subject name of the certificate that signs the service's answers; the app setting named
+        /// like the constant (cisDemoCertificate, cisCertificate) overrides it when present.
+        /// </summary>
+        internal static string ServerCertificateName
+        {
+            get
+            {
+                return System.Configuration.ConfigurationManager.AppSettings[Demo ? nameof(cisDemoCertificate) : nameof(cisCertificate)] ?? (Demo ? cisDemoCertificate : cisCertificate);
             }
         }
 
