@@ -90,6 +90,7 @@ namespace Tests
                 var output = input + ".out.xml";
                 var wrong = Create(putno, input, $"-secretword WRONG -outfilename \"{output}\"");
                 Assert.Equal(10, wrong.Code);
+                Assert.Contains("CalculateAndSave returned error 1: Invalid signature", wrong.Output);
                 Assert.DoesNotContain("Policy number", wrong.Output);
                 Assert.False(File.Exists(output));
 

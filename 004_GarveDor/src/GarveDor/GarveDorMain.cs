@@ -71,6 +71,11 @@ namespace GarveDor
 
                 //invoke remote method
                 var result = cl.GetPackages("INO_REST", "", ref Error, ref ErrorMessage, sig);
+                if (Error != 0)
+                {
+                    PrintOutMessage("GetPackages returned error " + Error + ": " + ErrorMessage);
+                    return;
+                }
 
                 //print out on screen
                 foreach (var package in result)
@@ -234,8 +239,9 @@ namespace GarveDor
         /// <summary>
         /// The steps run in this order: CalculateAndSave, save the XML, CreatePolicy,
         /// GetDocumentList, then one GetDocument per document. Each service call uses its own
-        /// signature parameter. The XML is saved before CreatePolicy, so the insurance ID is kept
-        /// in the file even if a later call throws.
+        /// signature parameter. A nonzero error code from any call ends the run with UnknownError.
+        /// The XML is saved before CreatePolicy, so the insurance ID is kept in the file even if a
+        /// later call throws or fails.
         /// </summary>
         private static int CreateInsurance(string fileName, string outFileName,string pdfPath, string agencyCode, string secretWord, string url)
         {
@@ -286,6 +292,11 @@ namespace GarveDor
 
                 //invoke remote method, create calculation
                 travelers = cl.CalculateAndSave(travelers, "FTOUR", ref Error, ref ErrorMessage, sig);
+                if (Error != 0)
+                {
+                    PrintOutMessage("CalculateAndSave returned error " + Error + ": " + ErrorMessage);
+                    return (int)ExitCode.UnknownError;
+                }
 
                 PrintOutMessage("Service consumed. Procesing resulst.");
 
@@ -311,6 +322,11 @@ namespace GarveDor
                 ///[in]         string sSecurity  (potpis) +NEW DISCRIMINATOR
                 sig = GetSignature(agencyCode, secretWord, (insuranceID + 100).ToString());
                 string policyNr = cl.CreatePolicy(insuranceID, ref Error, ref ErrorMessage, sig);
+                if (Error != 0)
+                {
+                    PrintOutMessage("CreatePolicy returned error " + Error + ": " + ErrorMessage);
+                    return (int)ExitCode.UnknownError;
+                }
 
                 PrintOutMessage("Policy number: [" + policyNr + "] created");
 
@@ -319,6 +335,11 @@ namespace GarveDor
                 ///[in]         string sSecurity  (potpis) +NEW DISCRIMINATOR
                 sig = GetSignature(agencyCode, secretWord, (insuranceID + 200).ToString());
                 tempuri.org.GenericList[] documents = cl.GetDocumentList(insuranceID, ref Error, ref ErrorMessage, sig);
+                if (Error != 0)
+                {
+                    PrintOutMessage("GetDocumentList returned error " + Error + ": " + ErrorMessage);
+                    return (int)ExitCode.UnknownError;
+                }
 
                 PrintOutMessage("Document list retrieved. Found [" + documents.Length.ToString() + "] document(s).");
 
@@ -346,6 +367,11 @@ namespace GarveDor
                     sig = GetSignature(agencyCode, secretWord, insuranceID.ToString() + dok.Name);
                     
                     byte[] pdf = cl.GetDocument(insuranceID, dok.Name, ref Error, ref ErrorMessage, sig);
+                    if (Error != 0)
+                    {
+                        PrintOutMessage("GetDocument returned error " + Error + ": " + ErrorMessage);
+                        return (int)ExitCode.UnknownError;
+                    }
                     // An existing file with the same name is overwritten.
                     File.WriteAllBytes(pdfFullPath, pdf);
 
