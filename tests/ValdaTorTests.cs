@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using ZalroLio.Data.Models;
@@ -142,8 +143,40 @@ namespace Tests
 
                 var html = InvoicePrinter.EncodedInvoiceToHtml(purchase.TransactionReceiptTicket);
                 Assert.Contains("IZNOS:&nbsp;10.00", html);
-                Assert.Contains("<p class=\"bold \">ODOBRENO<p>", html);
+                Assert.Contains("<p class=\"bold \">ODOBRENO</p>", html);
             }
+        }
+
+        [Fact]
+        public void CardDataStaysOutOfTheLog()
+        {
+            var memory = new NLog.Targets.MemoryTarget { Layout = "${message}" };
+            NLog.Config.SimpleConfigurator.ConfigureForTargetLogging(memory, NLog.LogLevel.Info);
+            try
+            {
+                using (var pos = new StandIn("pos"))
+                    Sdk(pos).Purchase(new PurchaseRequest { SystemId = "L1", Amount = 10m });
+                var log = string.Join("\n", memory.Logs);
+                Assert.Contains("\"SystemId\": \"L1\"", log);
+                Assert.DoesNotContain("************4242", log);
+                Assert.DoesNotContain("KUPAC/TEST", log);
+            }
+            finally
+            {
+                NLog.LogManager.Configuration = null;
+            }
+        }
+
+        [Fact]
+        public void ModifiedAmountMayCarryTheSMarker()
+        {
+            var parser = new Parser("KEY");
+            var reply = new PosSimulatorService("KEY").SendAndReceive(parser.EncodeRequest(new PurchaseRequest { SystemId = "M1", Amount = 1000m }, "00"));
+            var fields = reply.Split('\x1C');
+            fields[5] = "S" + fields[5];
+            var body = string.Join("\x1C", fields, 0, fields.Length - 2) + "\x1C";
+            var mac = new EncryptionService("KEY").EncryptToBase64(Encoding.GetEncoding("ISO-8859-2").GetBytes(body));
+            Assert.Equal(1000m, ((PurchaseResponse)parser.DecodeResponse(body + mac + "\x1C")).ModifiedAmount);
         }
 
         [Fact]

@@ -63,17 +63,16 @@ namespace ZalroLio.Parsing
             request = request.Substring(1); // For Reserved
 
             // Amounts mark the decimal point with 'V', and here the 'S' characters are also
-            // removed. For example "S12V50" parses as 12.50. decimal.Parse uses the current
-            // culture, so a comma-decimal culture could read the value differently.
+            // removed. For example "S12V50" parses as 12.50 in any culture.
             if ((new string[] { "00", "01", "02", "03", "04", "06", "07" }).Contains(transationCode))
             {
-                response.SetValue("OriginalAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", ".")));
+                response.SetValue("OriginalAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", "."), CultureInfo.InvariantCulture));
                 request = request.SubstringFrom(SEPARATOR);
             }
 
             if ((new string[] { "10", "12" }).Contains(transationCode)) 
             {
-                response.SetValue("BatchTotalNetAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", ".")));
+                response.SetValue("BatchTotalNetAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", "."), CultureInfo.InvariantCulture));
                 request = request.SubstringFrom(SEPARATOR);
             }
 
@@ -91,9 +90,8 @@ namespace ZalroLio.Parsing
 
             if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
             {
-                // Unlike OriginalAmount, 'S' is not stripped here, so a value carrying it fails to
-                // parse.
-                response.SetValue("ModifiedAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("V", ".")));
+                // As with OriginalAmount, 'S' is stripped.
+                response.SetValue("ModifiedAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", "."), CultureInfo.InvariantCulture));
                 request = request.SubstringFrom(SEPARATOR);
             }
 
@@ -155,7 +153,7 @@ namespace ZalroLio.Parsing
 
             if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
             {
-                response.SetValue("DCCTransactionAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("V", ".")));
+                response.SetValue("DCCTransactionAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("V", "."), CultureInfo.InvariantCulture));
                 request = request.SubstringFrom(SEPARATOR);
             }
 
@@ -172,7 +170,7 @@ namespace ZalroLio.Parsing
             if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
             {
                 // Rates are parsed as double, not decimal.
-                response.SetValue("DCCExchangeRateWithMarkup", double.Parse(request.TakeUntil(SEPARATOR).Replace("V", ".")));
+                response.SetValue("DCCExchangeRateWithMarkup", double.Parse(request.TakeUntil(SEPARATOR).Replace("V", "."), CultureInfo.InvariantCulture));
                 request = request.SubstringFrom(SEPARATOR);
             }
 
@@ -180,7 +178,7 @@ namespace ZalroLio.Parsing
 
             if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
             {
-                response.SetValue("DCCMarkupPercentage", double.Parse(request.TakeUntil(SEPARATOR).Replace("V", ".")));
+                response.SetValue("DCCMarkupPercentage", double.Parse(request.TakeUntil(SEPARATOR).Replace("V", "."), CultureInfo.InvariantCulture));
                 request = request.SubstringFrom(SEPARATOR);
             }
 
@@ -234,7 +232,7 @@ namespace ZalroLio.Parsing
 
             if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
             {
-                response.SetValue("NetAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("V", ".")));
+                response.SetValue("NetAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("V", "."), CultureInfo.InvariantCulture));
                 request = request.SubstringFrom(SEPARATOR);
             }
 

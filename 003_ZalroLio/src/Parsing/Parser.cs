@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using NLog;
 using ZalroLio.Data.Models;
 using System;
@@ -136,9 +137,8 @@ namespace ZalroLio.Parsing
                     "04", "06",
                     "08" }.Contains(responseType))
                 {
-                    // Unlike OriginalAmount, the "S" marker is not stripped here, so a value
-                    // containing it fails to parse and the whole decode ends in a FormatException.
-                    response.SetValue("ModifiedAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("V", "."), CultureInfo.InvariantCulture));
+                    // As with OriginalAmount, the "S" marker is stripped.
+                    response.SetValue("ModifiedAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", "."), CultureInfo.InvariantCulture));
                     request = request.SubstringFrom(SEPARATOR);
                 }
 
@@ -503,7 +503,11 @@ namespace ZalroLio.Parsing
                 request = request.Substring(1);
 
 
-                logger.Info(JsonConvert.SerializeObject(response, Formatting.Indented));
+                // The card's account number, expiry date and holder's name stay out of the log.
+                var logged = JObject.FromObject(response);
+                foreach (var cardField in new[] { "AccountNumber", "ExpirationDate", "CardholderName" })
+                    logged.Remove(cardField);
+                logger.Info(logged.ToString(Formatting.Indented));
 
 
 

@@ -30,8 +30,8 @@ namespace ZalroLio.SDK
             </head>
             <body>
             {{content}}
-            <body>
-            <html>            
+            </body>
+            </html>            
             ";
 
             if (input == null)
@@ -54,7 +54,7 @@ namespace ZalroLio.SDK
                     // stay aligned. A blank line still produces a visible empty paragraph.
                     var text = string.IsNullOrWhiteSpace(newLineActualText) ? "&nbsp;" : WebUtility.HtmlEncode(newLineActualText).Replace(" ", "&nbsp;"); // that will show white spaces
 
-                    var tag = $"<p class=\"{boldFlag} {textAlignFlag}\">{text}<p>";
+                    var tag = $"<p class=\"{boldFlag} {textAlignFlag}\">{text}</p>";
                     pNodes.Add(tag);
 
                 }

@@ -15,7 +15,7 @@ namespace ZalroLio.SDK
     /// </summary>
     public class JalsaLix : IJalsaLix
     {
-        private static NLog.ILogger logger = NLog.LogManager.GetCurrentClassLogger();
+        private NLog.ILogger logger = NLog.LogManager.GetCurrentClassLogger();
         private IParser _parser;
         private ICommunicationService _commService;
 

@@ -37,19 +37,21 @@ namespace ZalroLio.Services.RS232
 
         public RS232Communicator(string comPort, int baudrate, int readTimeout = 100000, int writeTimeout = 100000)
         {
-            Init(comPort, baudrate, readTimeout, writeTimeout);
+            if (!Init(comPort, baudrate, readTimeout, writeTimeout))
+                throw new InvalidOperationException("Could not open serial port " + comPort);
         }
 
         /// <summary>
         /// Opens the port and starts a chain of asynchronous reads. Returns false instead of
-        /// throwing if opening fails, so callers must check the result.
+        /// throwing if opening fails, so callers must check the result; the constructor throws.
         /// </summary>
         public bool Init(string comPort, int baudrate, int readTimeout, int writeTimeout)
         {
             try
             {
                 _serialPort = new SerialPort(comPort, baudrate, Parity.None, 8, StopBits.One);
-                _serialPort.Handshake = Handshake.XOnXOff;
+                // No XON/XOFF: the checksum bytes are binary and may take those values.
+                _serialPort.Handshake = Handshake.None;
                 _serialPort.ReadTimeout = readTimeout;
                 _serialPort.WriteTimeout = writeTimeout;
                 _serialPort.Encoding = Encoding.UTF8;
@@ -91,8 +93,9 @@ namespace ZalroLio.Services.RS232
 
                                         // ACK and NAK arrive outside a frame and are reported as
                                         // soon as they are seen, with null checksum bytes, and the
-                                        // partial payload is dropped.
-                                        if (c == ACK || c == NAK)
+                                        // partial payload is dropped. After ETX the same values are
+                                        // checksum bytes.
+                                        if ((c == ACK || c == NAK) && !_endReached)
                                         {
                                             logger.Info(c == ACK ? "Received [ACK]" : "Received [NAK]");
                                             _data = null;
@@ -131,12 +134,11 @@ namespace ZalroLio.Services.RS232
                                             _data += c;
                                         }
                                     }
-
-                                    // The next read is queued only when a callback is set and the
-                                    // port is open; with no callback, or after an exception,
-                                    // reading stops for good.
-                                    kickoffRead();
                                 }
+
+                                // The next read is queued while the port is open, with or
+                                // without a callback; after an exception reading stops for good.
+                                kickoffRead();
                             }
                         }
                         catch (Exception e)
