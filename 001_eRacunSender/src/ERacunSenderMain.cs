@@ -20,7 +20,7 @@ namespace eRacunSender
         static public string ReadStringIniValue(string key)
         {
             if (ConfigurationManager.AppSettings[key] != null)
-                return ConfigurationManager.AppSettings[key].ToString();
+                return ConfigurationManager.AppSettings[key];
             else
                 return "";
         }
@@ -286,7 +286,7 @@ namespace eRacunSender
                 {
                     log.LogErrorMessage("Send document error:");
                     log.ProcessException(ex, false);
-                    Environment.ExitCode = (int)ERacunSender.Models.ERacunExitCode.UnknownError;
+                    Environment.ExitCode = (int)ERacunExitCode.UnknownError;
                 }
             }
             else if (eRacunSendeParamList.Action == 1)

@@ -45,24 +45,24 @@ namespace eRacunSender.ERacunSenderHelpers
         {
             try
             {
-                GetB2GOutgoingInvoiceStatusMsg GetInvoiceStatus = new GetB2GOutgoingInvoiceStatusMsg();
+                GetB2GOutgoingInvoiceStatusMsg statusRequest = new GetB2GOutgoingInvoiceStatusMsg();
                 HeaderSupplierType suppliertype = new HeaderSupplierType();
                 suppliertype.MessageID = "RF" + TimestampAsString();
                 suppliertype.MessageType = "47";
                 suppliertype.SupplierID = supplierId;
-                GetInvoiceStatus.HeaderSupplier = suppliertype;
+                statusRequest.HeaderSupplier = suppliertype;
 
                 GetB2GOutgoingInvoiceStatusMsgData datatype = new GetB2GOutgoingInvoiceStatusMsgData();
                 GetB2GOutgoingInvoiceStatusMsgDataB2GOutgoingInvoiceStatus datatypes = new GetB2GOutgoingInvoiceStatusMsgDataB2GOutgoingInvoiceStatus();
                 datatypes.InvoiceYear = year;
                 datatypes.SupplierInvoiceID = supplierInvoiceId;
                 datatype.B2GOutgoingInvoiceStatus = datatypes;
-                GetInvoiceStatus.Data = datatype;
+                statusRequest.Data = datatype;
                 var client = CreateClient(url, clientCertificateParam, serverCertificateParam);
                 GetB2GOutgoingInvoiceStatusAckMsg res = new GetB2GOutgoingInvoiceStatusAckMsg();
-                EPostaGetOutgoingInvoiceStatusMsgFixed ackGetInvoiceStatus = new EPostaGetOutgoingInvoiceStatusMsgFixed(GetInvoiceStatus, res, log);
-                client.Endpoint.Behaviors.Add(new MyBehavior(log, ackGetInvoiceStatus));
-                client.getB2GOutgoingInvoiceStatus(GetInvoiceStatus);
+                EPostaGetOutgoingInvoiceStatusMsgFixed ackGetInvoiceStatus = new EPostaGetOutgoingInvoiceStatusMsgFixed(statusRequest, res, log);
+                client.Endpoint.Behaviors.Add(new EPostaMessageBehavior(log, ackGetInvoiceStatus));
+                client.getB2GOutgoingInvoiceStatus(statusRequest);
 
                 if (res.MessageAck.AckStatus == "ACCEPTED")
                 {
@@ -156,7 +156,7 @@ namespace eRacunSender.ERacunSenderHelpers
             try
             {
                 var client = CreateClient(paramList.URL, paramList.ClientCertificate, paramList.ServerCertificate);
-                client.Endpoint.Behaviors.Add(new MyBehavior(log, reqobj));
+                client.Endpoint.Behaviors.Add(new EPostaMessageBehavior(log, reqobj));
                 client.getInvoiceList(req);
                 if (ack.MessageAck.AckStatus == "ACCEPTED")
                 {
@@ -186,7 +186,6 @@ namespace eRacunSender.ERacunSenderHelpers
         private XmlNamespaceManager CreateNameSpaceManager(XmlDocument doc)
         {
             XmlNamespaceManager nsmgr = new XmlNamespaceManager(doc.NameTable);
-            nsmgr.AddNamespace("xsi", "http://www.w3.org/2001/XMLSchema-instance");
             nsmgr.AddNamespace("xsi", "http://www.w3.org/2001/XMLSchema-instance");
             nsmgr.AddNamespace("xsd", "http://www.w3.org/2001/XMLSchema");
             nsmgr.AddNamespace("cac", "urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2");
@@ -255,9 +254,9 @@ namespace eRacunSender.ERacunSenderHelpers
 
         private X509Certificate2 FindCert(StoreName storeName, StoreLocation storeLocation, X509FindType findType, string searchValue)
         {
-            X509Store userCaStore = new X509Store(storeName, storeLocation);
-            userCaStore.Open(OpenFlags.OpenExistingOnly);
-            X509Certificate2Collection certificatesInStore = userCaStore.Certificates;
+            X509Store store = new X509Store(storeName, storeLocation);
+            store.Open(OpenFlags.OpenExistingOnly);
+            X509Certificate2Collection certificatesInStore = store.Certificates;
             X509Certificate2Collection findResult = certificatesInStore.Find(findType, searchValue, true);
             if (findResult.Count != 1)
             {
@@ -282,14 +281,14 @@ namespace eRacunSender.ERacunSenderHelpers
                 signedXml = new SignaturePropertiesSignedXml(xmlInvoice, "data_signature", "RF" + Guid.NewGuid());
 
                 // Add signature properties
-                SignaturePropertiesSignedXml pSig2 = (SignaturePropertiesSignedXml)signedXml;
+                SignaturePropertiesSignedXml propertiesSignedXml = (SignaturePropertiesSignedXml)signedXml;
                 XmlElement nameProp = xmlInvoice.CreateElement("Name", "http://ns.adobe.com/pdf/2006");
                 nameProp.InnerText = "hpracuni";
-                pSig2.AddProperty(nameProp);
+                propertiesSignedXml.AddProperty(nameProp);
 
                 XmlElement dateProp = xmlInvoice.CreateElement("M", "http://ns.adobe.com/pdf/2006");
                 dateProp.InnerText = "D:" + DateTime.Now.ToString("yyyyMMddHHmmss zzz").Replace(":", "'") + "'";
-                pSig2.AddProperty(dateProp);
+                propertiesSignedXml.AddProperty(dateProp);
             }
             else
             {
@@ -300,8 +299,6 @@ namespace eRacunSender.ERacunSenderHelpers
             signedXml.SigningKey = cert.PrivateKey;
 
             KeyInfo keyInfo = new KeyInfo();
-
-            signedXml.SigningKey = cert.PrivateKey;
 
             KeyInfoX509Data clause = new KeyInfoX509Data();
             clause.AddSubjectName(cert.GetNameInfo(X509NameType.SimpleName, false));
@@ -364,7 +361,7 @@ namespace eRacunSender.ERacunSenderHelpers
             try
             {
                 var client = CreateClient(url, clientCertificateParam, serverCertificateParam);
-                client.Endpoint.Behaviors.Add(new MyBehavior(log, reqobj));
+                client.Endpoint.Behaviors.Add(new EPostaMessageBehavior(log, reqobj));
                 client.sendB2GOutgoingInvoice(request);
                 if (ack.MessageAck.AckStatus == "ACCEPTED")
                 {
@@ -409,8 +406,8 @@ namespace eRacunSender.ERacunSenderHelpers
             }
 
             base.SendInvoice(paramList);
-            var isB2G = (paramList.Output.ToLower() == "file") ? true : false;
-            return SendInvoiceToEPosta(paramList.URL, paramList.FileName, supplierId, isB2G, true, true, paramList.ClientCertificate, paramList.ServerCertificate);
+            var justGenerateFile = paramList.Output.ToLower() == "file";
+            return SendInvoiceToEPosta(paramList.URL, paramList.FileName, supplierId, justGenerateFile, true, true, paramList.ClientCertificate, paramList.ServerCertificate);
         }
         #endregion SendInvoice
 
@@ -479,12 +476,12 @@ namespace eRacunSender.ERacunSenderHelpers
             return DateTime.Now.ToString("yyyyMMddHHmmssfff");
         }
 
-        public class MyClientMessageInspector : IClientMessageInspector
+        public class EPostaMessageInspector : IClientMessageInspector
         {
             private IeRacunSenderePostaMessage reqObjMessage;
             private LogService.IERacunSenderLog log;
 
-            public MyClientMessageInspector(LogService.IERacunSenderLog log, IeRacunSenderePostaMessage reqObjMessage)
+            public EPostaMessageInspector(LogService.IERacunSenderLog log, IeRacunSenderePostaMessage reqObjMessage)
             {
                 this.log = log;
                 this.reqObjMessage = reqObjMessage;
@@ -532,12 +529,12 @@ namespace eRacunSender.ERacunSenderHelpers
             }
         }
 
-        public class MyBehavior : IEndpointBehavior
+        public class EPostaMessageBehavior : IEndpointBehavior
         {
             private IeRacunSenderePostaMessage reqObjMessage;
             private LogService.IERacunSenderLog log;
 
-            public MyBehavior(LogService.IERacunSenderLog log, IeRacunSenderePostaMessage reqObjMessage)
+            public EPostaMessageBehavior(LogService.IERacunSenderLog log, IeRacunSenderePostaMessage reqObjMessage)
             {
                 this.log = log;
                 this.reqObjMessage = reqObjMessage;
@@ -552,7 +549,7 @@ namespace eRacunSender.ERacunSenderHelpers
             public void ApplyClientBehavior(ServiceEndpoint endpoint,
                 ClientRuntime clientRuntime)
             {
-                clientRuntime.MessageInspectors.Add(new MyClientMessageInspector(log, reqObjMessage));
+                clientRuntime.MessageInspectors.Add(new EPostaMessageInspector(log, reqObjMessage));
             }
 
             public void ApplyDispatchBehavior(ServiceEndpoint endpoint,

@@ -3,7 +3,6 @@ using System.IO;
 
 using eRacunSender.LogService;
 using eRacunSender.Models;
-using ERacunSender.Models;
 
 namespace eRacunSender.ERacunSenderHelpers
 {

@@ -108,14 +108,12 @@ namespace eRacunSender.ERacunSenderHelpers
                 {
                     string responseString;
                     responseString = streamReader.ReadToEnd();
-                    var result = JsonConvert.DeserializeObject(responseString);
-
                     var responseObject = JObject.Parse(responseString);
                     // A reply without importId is still treated as success, and an empty id is
                     // recorded.
-                    if ((object)responseObject["importId"] != null)
+                    if (responseObject["importId"] != null)
                     {
-                        ImportId = ((object)responseObject["importId"]).ToString();
+                        ImportId = responseObject["importId"].ToString();
                     }
                 }
             }

@@ -10,7 +10,6 @@ using eRacunSender.LogService;
 using Newtonsoft.Json;
 
 using eRacunSender.Models;
-using ERacunSender.Models;
 
 namespace eRacunSender.ERacunSenderHelpers
 {

@@ -13,14 +13,14 @@ namespace eRacunSender.ERacunSenderHelpers.ERacunSenderUtils
                 return null;
             }
 
-            XmlAttribute oatt = (XmlAttribute)node.Attributes.GetNamedItem(attributeName);
+            XmlAttribute attribute = (XmlAttribute)node.Attributes.GetNamedItem(attributeName);
 
-            if (oatt == null)
+            if (attribute == null)
             {
                 return null;
             }
 
-            return oatt.Value.ToString();
+            return attribute.Value;
         }
 
         /// <summary>

@@ -65,28 +65,28 @@ namespace eRacunSender.Models.ePostaModels
                 // response keeps the ack and has no B2GOutgoingInvoiceStatus.
                 response.MessageAck = MessageAck;
 
-                XmlNamespaceManager nsmgr2 = new XmlNamespaceManager(responseBody.NameTable);
+                XmlNamespaceManager nsmgr = new XmlNamespaceManager(responseBody.NameTable);
                 // These prefixes are local to the XPath queries below. Only the namespace URIs
                 // have to match the reply.
-                nsmgr2.AddNamespace("ns7", "http://fina.hr/ebox/ws/GetB2GOutgoingInvoiceStatus/v0.1");
-                nsmgr2.AddNamespace("ns2", "http://fina.hr/ebox/ws/GetInvoiceList/v0.1");
-                nsmgr2.AddNamespace("ns1", "http://fina.hr/eracun/boxwebservicecomponents");
+                nsmgr.AddNamespace("ns7", "http://fina.hr/ebox/ws/GetB2GOutgoingInvoiceStatus/v0.1");
+                nsmgr.AddNamespace("ns2", "http://fina.hr/ebox/ws/GetInvoiceList/v0.1");
+                nsmgr.AddNamespace("ns1", "http://fina.hr/eracun/boxwebservicecomponents");
 
                 GetB2GOutgoingInvoiceStatusAckMsgB2GOutgoingInvoiceStatus B2GOutgoingInvoiceStatusAck = new GetB2GOutgoingInvoiceStatusAckMsgB2GOutgoingInvoiceStatus();
                 // The reply is read as one document status, so the array always has exactly one
                 // entry.
                 DocumentStatusType[] documentStatus = new DocumentStatusType[1];
                 documentStatus[0] = new DocumentStatusType();
-                documentStatus[0].StatusCode = ERacunSenderXMLUtils.ReadValue(responseBody.SelectSingleNode("//ns7:B2GOutgoingInvoiceStatus/ns1:DocumentStatus/ns1:StatusCode", nsmgr2));
-                documentStatus[0].StatusText = ERacunSenderXMLUtils.ReadValue(responseBody.SelectSingleNode("//ns7:B2GOutgoingInvoiceStatus/ns1:DocumentStatus/ns1:StatusText", nsmgr2));
-                documentStatus[0].Note = ERacunSenderXMLUtils.ReadValue(responseBody.SelectSingleNode("//ns7:B2GOutgoingInvoiceStatus/ns1:DocumentStatus/ns1:Note", nsmgr2));
+                documentStatus[0].StatusCode = ERacunSenderXMLUtils.ReadValue(responseBody.SelectSingleNode("//ns7:B2GOutgoingInvoiceStatus/ns1:DocumentStatus/ns1:StatusCode", nsmgr));
+                documentStatus[0].StatusText = ERacunSenderXMLUtils.ReadValue(responseBody.SelectSingleNode("//ns7:B2GOutgoingInvoiceStatus/ns1:DocumentStatus/ns1:StatusText", nsmgr));
+                documentStatus[0].Note = ERacunSenderXMLUtils.ReadValue(responseBody.SelectSingleNode("//ns7:B2GOutgoingInvoiceStatus/ns1:DocumentStatus/ns1:Note", nsmgr));
 
-                B2GOutgoingInvoiceStatusAck.InvoiceID = ERacunSenderXMLUtils.ReadValue(responseBody.SelectSingleNode("//ns7:B2GOutgoingInvoiceStatus/ns7:InvoiceID", nsmgr2));
-                B2GOutgoingInvoiceStatusAck.SupplierID = ERacunSenderXMLUtils.ReadValue(responseBody.SelectSingleNode("//ns7:B2GOutgoingInvoiceStatus/ns7:SupplierID", nsmgr2));
-                B2GOutgoingInvoiceStatusAck.SupplierInvoiceID = ERacunSenderXMLUtils.ReadValue(responseBody.SelectSingleNode("//ns7:B2GOutgoingInvoiceStatus/ns7:SupplierInvoiceID", nsmgr2));
+                B2GOutgoingInvoiceStatusAck.InvoiceID = ERacunSenderXMLUtils.ReadValue(responseBody.SelectSingleNode("//ns7:B2GOutgoingInvoiceStatus/ns7:InvoiceID", nsmgr));
+                B2GOutgoingInvoiceStatusAck.SupplierID = ERacunSenderXMLUtils.ReadValue(responseBody.SelectSingleNode("//ns7:B2GOutgoingInvoiceStatus/ns7:SupplierID", nsmgr));
+                B2GOutgoingInvoiceStatusAck.SupplierInvoiceID = ERacunSenderXMLUtils.ReadValue(responseBody.SelectSingleNode("//ns7:B2GOutgoingInvoiceStatus/ns7:SupplierInvoiceID", nsmgr));
                 // DateTime.Parse throws when the timestamp is missing or cannot be parsed. The
                 // catch below then only logs the message, and the status stays unset.
-                B2GOutgoingInvoiceStatusAck.InvoiceTimestamp = DateTime.Parse(ERacunSenderXMLUtils.ReadValue(responseBody.SelectSingleNode("//ns7:B2GOutgoingInvoiceStatus/ns7:InvoiceTimestamp", nsmgr2)));
+                B2GOutgoingInvoiceStatusAck.InvoiceTimestamp = DateTime.Parse(ERacunSenderXMLUtils.ReadValue(responseBody.SelectSingleNode("//ns7:B2GOutgoingInvoiceStatus/ns7:InvoiceTimestamp", nsmgr)));
                 B2GOutgoingInvoiceStatusAck.DocumentStatus = documentStatus;
 
                 response.B2GOutgoingInvoiceStatus = B2GOutgoingInvoiceStatusAck;

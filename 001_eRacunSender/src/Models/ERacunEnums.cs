@@ -1,7 +1,7 @@
 using eRacunSender.ERacunSenderHelpers;
 using eRacunSender.LogService;
 
-namespace ERacunSender.Models
+namespace eRacunSender.Models
 {
     enum ERacunServices
     {
