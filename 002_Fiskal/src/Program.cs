@@ -33,7 +33,7 @@ namespace Fiskal
 
             ArgumentParser.DefaultDemo = !(ArgumentParser.HaveLicense = DALVITIXLicense.HaveValidLicense());
 
-            bool bluej = false;
+            bool failed = false;
             ArgumentParser ap = null;
 
             try
@@ -44,7 +44,7 @@ namespace Fiskal
             {
                 DebugLines.Add(String.Format("DEBUG0004 ({0:HH.mm.ss}): Failed parsing arguments.", DateTime.Now));
                 Console.WriteLine(e.Message);
-                bluej = true;
+                failed = true;
             }
 
             try
@@ -64,10 +64,10 @@ namespace Fiskal
                         string output = String.Format(";{0}{1};Nije dozvoljeno korištenje u produkcijske svrhe bez licence.", Environment.NewLine, 25);
                         FullTextWriter.Write("jir.txt", output, "CP1250");
 
-                        bluej = true;
+                        failed = true;
                     }
 
-                    if (!(bluej))
+                    if (!failed)
                     {
                         XMLSigner.Demo = ap.Demo;
                         XMLSigner.Timeout = ap.Timeout;
@@ -92,7 +92,7 @@ namespace Fiskal
                             string output = String.Format("{0}1;Datoteka '{1}' je prazna.", Environment.NewLine, ap.InputFileName);
                             FullTextWriter.Write(ap.OutputFileName, output, ap.CodePage);
                             
-                            bluej = true;
+                            failed = true;
                         }
                     }
                 }
@@ -103,7 +103,7 @@ namespace Fiskal
                     string output = String.Format(";{0}{1};Neispravni argumenti komandne linije.", Environment.NewLine, 24);
                     FullTextWriter.Write("jir.txt", output, "CP1250");
 
-                    bluej = true;
+                    failed = true;
                 }
             }
             catch (FiskException fe)
@@ -112,7 +112,7 @@ namespace Fiskal
                 string output = String.Format("{3}{0}{1}{0}{2}", Environment.NewLine, fe.Errors, fe.StackTrace, fe.OutputParameters);
                 // ap is null when the arguments could not be parsed.
                 FullTextWriter.Write(ap?.OutputFileName ?? "jir.txt", output, ap?.CodePage ?? "CP1250");
-                bluej = true;
+                failed = true;
             }
             catch (Exception e)
             {
@@ -124,7 +124,7 @@ namespace Fiskal
                     22);
                 // ap is null when the arguments could not be parsed.
                 FullTextWriter.Write(ap?.OutputFileName ?? "jir.txt", output, ap?.CodePage ?? "CP1250");
-                bluej = true;
+                failed = true;
             }
 
             if (ap != null && ap.HistoryLog != null)
@@ -139,7 +139,7 @@ namespace Fiskal
                 catch (Exception e)
                 {
                     Console.WriteLine(String.Format("Greška kod zapisivanja history loga: {0}", e.Message));
-                    bluej = true;
+                    failed = true;
                 }
             }
 
@@ -151,7 +151,7 @@ namespace Fiskal
                 FullTextWriter.Write(debugfilename, StringListToNewlineString(DebugLines), "CP1250", true);
             }
 
-            if (bluej)
+            if (failed)
             {
                 Environment.Exit(1);
             }

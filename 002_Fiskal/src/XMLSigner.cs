@@ -175,45 +175,44 @@ namespace Fiskal
                 Uri uri = new Uri(ServerUrl);
                 Program.DebugLines.Add(String.Format("DEBUG0015 ({1:HH.mm.ss}): Address = {0}", uri.OriginalString, DateTime.Now));
 
-                HttpWebRequest req_http = WebRequest.Create(uri) as HttpWebRequest;
+                HttpWebRequest httpRequest = WebRequest.Create(uri) as HttpWebRequest;
                 // Goes through the system proxy using the current Windows user's credentials.
-                req_http.Proxy = WebRequest.DefaultWebProxy;
-                req_http.Proxy.Credentials = CredentialCache.DefaultCredentials;
-                req_http.Timeout = timeout;
+                httpRequest.Proxy = WebRequest.DefaultWebProxy;
+                httpRequest.Proxy.Credentials = CredentialCache.DefaultCredentials;
+                httpRequest.Timeout = timeout;
 
-                if (req_http != null)
+                if (httpRequest != null)
                 {
-                    req_http.ContentType = "text/xml";
-                    req_http.Method = "POST";
+                    httpRequest.ContentType = "text/xml";
+                    httpRequest.Method = "POST";
                     // The body is the document's InnerXml encoded as UTF-8, with no XML
                     // declaration. ContentLength must match this byte count.
                     byte[] data = Encoding.UTF8.GetBytes(req.InnerXml);
-                    req_http.ProtocolVersion = HttpVersion.Version11;
-                    req_http.ContentLength = data.Length;
-                    using (var reqStream = req_http.GetRequestStream())
+                    httpRequest.ProtocolVersion = HttpVersion.Version11;
+                    httpRequest.ContentLength = data.Length;
+                    using (var reqStream = httpRequest.GetRequestStream())
                     {
                         Program.DebugLines.Add(String.Format("DEBUG0016 ({2:HH.mm.ss}): Written request begin{0}{1}{0}DEBUG0016 ({2:HH.mm.ss}): Written request end", Environment.NewLine, req.InnerXml, DateTime.Now));
                         reqStream.Write(data, 0, data.Length);
                     }
 
-                    var response = req_http.GetResponse() as HttpWebResponse;
+                    var response = httpRequest.GetResponse() as HttpWebResponse;
 
                     if (response != null)
                     {
                         Program.DebugLines.Add(String.Format("DEBUG0018 ({2:HH.mm.ss}): Response headers begin{0}{1}{0}DEBUG0018 ({2:HH.mm.ss}): Response headers end", Environment.NewLine, WebHeaderCollectionToNewlineString(response.Headers), DateTime.Now));
 
                         System.IO.Stream responseStream = response.GetResponseStream();
-                        Encoding isoenc = Encoding.GetEncoding("utf-8");
-                        string stream = null;
-                        using (StreamReader sr = new StreamReader(responseStream, isoenc))
+                        string responseText = null;
+                        using (StreamReader sr = new StreamReader(responseStream, Encoding.UTF8))
                         {
-                            stream = sr.ReadToEnd();
-                            Program.DebugLines.Add(String.Format("DEBUG0019 ({2:HH.mm.ss}): Response begin{0}{1}{0}DEBUG0019 ({2:HH.mm.ss}): Response end", Environment.NewLine, stream, DateTime.Now));
+                            responseText = sr.ReadToEnd();
+                            Program.DebugLines.Add(String.Format("DEBUG0019 ({2:HH.mm.ss}): Response begin{0}{1}{0}DEBUG0019 ({2:HH.mm.ss}): Response end", Environment.NewLine, responseText, DateTime.Now));
                         }
 
                         // A reply that is empty or only whitespace is treated as a server error
                         // rather than being returned as null.
-                        if (stream != null && stream.Trim().Length > 0)
+                        if (responseText != null && responseText.Trim().Length > 0)
                         {
                             resDoc = new XmlDocument();
                             // Disabling the resolver stops the reply from fetching external DTDs
@@ -221,7 +220,7 @@ namespace Fiskal
                             // its signature can still be verified.
                             resDoc.XmlResolver = null;
                             resDoc.PreserveWhitespace = true;
-                            resDoc.LoadXml(stream);
+                            resDoc.LoadXml(responseText);
                             Program.DebugLines.Add(String.Format("DEBUG0020 ({0:HH.mm.ss}): Response OK", DateTime.Now));
                         }
                         else
@@ -305,26 +304,26 @@ namespace Fiskal
             var rsaKey = cer.PrivateKey as RSACryptoServiceProvider;
             try
             {
-                SignedXml SignedXml = new SignedXml(doc);
-                SignedXml.SigningKey = rsaKey;
+                SignedXml signedXml = new SignedXml(doc);
+                signedXml.SigningKey = rsaKey;
                 // Exclusive canonicalization keeps the signature valid once the element is moved
                 // inside the SOAP envelope below.
-                SignedXml.SignedInfo.CanonicalizationMethod = SignedXml.XmlDsigExcC14NTransformUrl;
-                KeyInfo KeyInfo = new KeyInfo();
-                KeyInfoX509Data X509Data = new KeyInfoX509Data();
-                X509Data.AddCertificate(cer);
-                X509Data.AddIssuerSerial(cer.Issuer, cer.GetSerialNumberString());
-                KeyInfo.AddClause(X509Data);
-                SignedXml.KeyInfo = KeyInfo;
-                Reference Reference = new Reference("");
-                Reference.AddTransform(new XmlDsigEnvelopedSignatureTransform(false));
-                Reference.AddTransform(new XmlDsigExcC14NTransform(false));
+                signedXml.SignedInfo.CanonicalizationMethod = SignedXml.XmlDsigExcC14NTransformUrl;
+                KeyInfo keyInfo = new KeyInfo();
+                KeyInfoX509Data x509Data = new KeyInfoX509Data();
+                x509Data.AddCertificate(cer);
+                x509Data.AddIssuerSerial(cer.Issuer, cer.GetSerialNumberString());
+                keyInfo.AddClause(x509Data);
+                signedXml.KeyInfo = keyInfo;
+                Reference reference = new Reference("");
+                reference.AddTransform(new XmlDsigEnvelopedSignatureTransform(false));
+                reference.AddTransform(new XmlDsigExcC14NTransform(false));
                 // The reference always points at an element with Id "RacunZahtjev", so every
                 // request type signed here must use that Id.
-                Reference.Uri = "#RacunZahtjev";
-                SignedXml.AddReference(Reference);
-                SignedXml.ComputeSignature();
-                XmlElement xmlDigitalSignature = SignedXml.GetXml();
+                reference.Uri = "#RacunZahtjev";
+                signedXml.AddReference(reference);
+                signedXml.ComputeSignature();
+                XmlElement xmlDigitalSignature = signedXml.GetXml();
                 // The enveloped signature transform above excludes this Signature element from the
                 // digest.
                 doc.DocumentElement.AppendChild(xmlDigitalSignature);

@@ -6,7 +6,7 @@ namespace Fiskal.Logs
     public class Log<T> where T : LogEntry
     {
         private string logFile;
-        private LogEntryList<T> lel = new LogEntryList<T>();
+        private LogEntryList<T> entries = new LogEntryList<T>();
 
         public Log(string logFile)
         {
@@ -19,9 +19,9 @@ namespace Fiskal.Logs
         /// </summary>
         public virtual void AddEntry(T entry)
         {
-            this.lel.Add(entry);
+            this.entries.Add(entry);
         }
 
-        public LogEntryList<T> Entries => this.lel;
+        public LogEntryList<T> Entries => this.entries;
     }
 }

@@ -8,7 +8,7 @@ namespace Fiskal.Logs
         /// The timestamp is taken in local time when the entry is constructed, not when it is added
         /// to a log.
         /// </summary>
-        private System.DateTime dt = System.DateTime.Now;
+        private System.DateTime timeStamp = System.DateTime.Now;
         private string message = "";
 
         public LogEntry()
@@ -24,8 +24,8 @@ namespace Fiskal.Logs
 
         public System.DateTime TimeStamp
         {
-            get { return this.dt; }
-            protected set { this.dt = value; }
+            get { return this.timeStamp; }
+            protected set { this.timeStamp = value; }
         }
 
         public abstract Color Color { get; }
@@ -36,7 +36,7 @@ namespace Fiskal.Logs
         /// </summary>
         public override string ToString()
         {
-            return $"{this.dt.ToString()}: {this.Message}";
+            return $"{this.timeStamp}: {this.Message}";
         }
     }
 }
