@@ -35,8 +35,7 @@ namespace ZalroLio.Parsing
         /// </summary>
         public string EncryptToBase64(byte[] input)
         {
-            var output = Convert.ToBase64String(Encrypt(input));
-            return output;
+            return Convert.ToBase64String(Encrypt(input));
         }
 
         /// <summary>

@@ -71,8 +71,8 @@ namespace ZalroLio.Parsing
         /// </summary>
         public static string ToJson(this object value)
         {
-            JavaScriptSerializer serialzer = new JavaScriptSerializer();
-            return serialzer.Serialize(value);
+            JavaScriptSerializer serializer = new JavaScriptSerializer();
+            return serializer.Serialize(value);
         }
     }
 }

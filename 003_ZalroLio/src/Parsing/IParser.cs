@@ -7,7 +7,7 @@ namespace ZalroLio.Parsing
     /// </summary>
     public interface IParser
     {
-        BaseResponse DecodeResponse(string request);
+        BaseResponse DecodeResponse(string reply);
 
         string EncodeRequest(object input, string transactionType);
     }

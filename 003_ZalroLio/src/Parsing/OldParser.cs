@@ -21,246 +21,246 @@ namespace ZalroLio.Parsing
         /// reordering a step shifts every later field. T must have a public parameterless
         /// constructor, since it is built with Activator.CreateInstance.
         /// </summary>
-        public T DecodeResponse<T>(string request) where T: class
+        public T DecodeResponse<T>(string reply) where T: class
         {
-            logger.Trace(request);
+            logger.Trace(reply);
 
             object response = Activator.CreateInstance(typeof(T));
-            string transationCode = "";
+            string transactionCode = "";
             // SystemId runs up to the first separator. SubstringFrom then leaves the separator at
             // the front, and Substring(1) drops it.
-            response.SetValue("SystemId", request.TakeUntil(SEPARATOR));
-            request = request.SubstringFrom(SEPARATOR);
-            request = request.Substring(1);
+            response.SetValue("SystemId", reply.TakeUntil(SEPARATOR));
+            reply = reply.SubstringFrom(SEPARATOR);
+            reply = reply.Substring(1);
 
             // The transaction code is the next two characters. It decides which of the optional
             // fields below appear.
-            transationCode = request.Take(2);
-            request = request.Substring(2);
+            transactionCode = reply.Take(2);
+            reply = reply.Substring(2);
 
             // Installments and postdated months are fixed two-digit fields with no separator.
             // int.Parse throws if they are not numeric.
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
-                response.SetValue("NumberOfInstallments", int.Parse(request.Take(2)));
-                request = request.Substring(2);
+                response.SetValue("NumberOfInstallments", int.Parse(reply.Take(2)));
+                reply = reply.Substring(2);
             }
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
-                response.SetValue("NumberOfPostdatedMonths", int.Parse(request.Take(2)));
-                request = request.Substring(2);
+                response.SetValue("NumberOfPostdatedMonths", int.Parse(reply.Take(2)));
+                reply = reply.Substring(2);
             }
             
-            response.SetValue("TerminalId", request.TakeUntil(SEPARATOR));
-            request = request.SubstringFrom(SEPARATOR);
-            request = request.Substring(1);
+            response.SetValue("TerminalId", reply.TakeUntil(SEPARATOR));
+            reply = reply.SubstringFrom(SEPARATOR);
+            reply = reply.Substring(1);
             // BatchNumber is a fixed three characters and ResponseCode a fixed two, read back to
             // back without separators.
-            response.SetValue("BatchNumber", request.Take(3));
-            request = request.Substring(3);
-            response.SetValue("ResponseCode", request.Take(2));
-            request = request.Substring(2);
-            request = request.Substring(1); // For Reserved
+            response.SetValue("BatchNumber", reply.Take(3));
+            reply = reply.Substring(3);
+            response.SetValue("ResponseCode", reply.Take(2));
+            reply = reply.Substring(2);
+            reply = reply.Substring(1); // For Reserved
 
             // Amounts mark the decimal point with 'V', and here the 'S' characters are also
             // removed. For example "S12V50" parses as 12.50 in any culture.
-            if ((new string[] { "00", "01", "02", "03", "04", "06", "07" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06", "07" }).Contains(transactionCode))
             {
-                response.SetValue("OriginalAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", "."), CultureInfo.InvariantCulture));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("OriginalAmount", decimal.Parse(reply.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", "."), CultureInfo.InvariantCulture));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            if ((new string[] { "10", "12" }).Contains(transationCode)) 
+            if ((new string[] { "10", "12" }).Contains(transactionCode)) 
             {
-                response.SetValue("BatchTotalNetAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", "."), CultureInfo.InvariantCulture));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("BatchTotalNetAmount", decimal.Parse(reply.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", "."), CultureInfo.InvariantCulture));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
             // Each unconditional Substring(1) steps over one separator. It runs for every code, so
             // absent fields still use up their separator slot.
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
-                response.SetValue("WithRedemption", request.Take(1) == "1" ? true : false);
-                request = request.Substring(1);
+                response.SetValue("WithRedemption", reply.Take(1) == "1");
+                reply = reply.Substring(1);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
                 // As with OriginalAmount, 'S' is stripped.
-                response.SetValue("ModifiedAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", "."), CultureInfo.InvariantCulture));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("ModifiedAmount", decimal.Parse(reply.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", "."), CultureInfo.InvariantCulture));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "04", "06", "08" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "04", "06", "08" }).Contains(transactionCode))
             {
-                response.SetValue("ReferenceNumber", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("ReferenceNumber", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
-                response.SetValue("TransactionReceiptNumber", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("TransactionReceiptNumber", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            if ((new string[] { "10", "12" }).Contains(transationCode))
+            if ((new string[] { "10", "12" }).Contains(transactionCode))
             {
-                response.SetValue("BatchTotalCounter", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("BatchTotalCounter", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
-                response.SetValue("AuthCode", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("AuthCode", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
-                response.SetValue("AccountNumber", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("AccountNumber", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
-                response.SetValue("ExpirationDate", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("ExpirationDate", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
-                response.SetValue("CardholderName", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("CardholderName", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
-                response.SetValue("DCCTransactionAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("V", "."), CultureInfo.InvariantCulture));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("DCCTransactionAmount", decimal.Parse(reply.TakeUntil(SEPARATOR).Replace("V", "."), CultureInfo.InvariantCulture));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
-                response.SetValue("DCCCurrency", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("DCCCurrency", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
                 // Rates are parsed as double, not decimal.
-                response.SetValue("DCCExchangeRateWithMarkup", double.Parse(request.TakeUntil(SEPARATOR).Replace("V", "."), CultureInfo.InvariantCulture));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("DCCExchangeRateWithMarkup", double.Parse(reply.TakeUntil(SEPARATOR).Replace("V", "."), CultureInfo.InvariantCulture));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
-                response.SetValue("DCCMarkupPercentage", double.Parse(request.TakeUntil(SEPARATOR).Replace("V", "."), CultureInfo.InvariantCulture));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("DCCMarkupPercentage", double.Parse(reply.TakeUntil(SEPARATOR).Replace("V", "."), CultureInfo.InvariantCulture));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
-                response.SetValue("DCCExchangeRateDate", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("DCCExchangeRateDate", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "04", "06", "10" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "04", "06", "10" }).Contains(transactionCode))
             {
-                response.SetValue("ResponseTextMessage", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("ResponseTextMessage", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
-                response.SetValue("CardProductName", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("CardProductName", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "04", "06", "10" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "04", "06", "10" }).Contains(transactionCode))
             {
-                response.SetValue("OriginalResponseCode", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("OriginalResponseCode", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
             // A blank date is allowed and leaves the property unset. Otherwise it must match
             // ddMMyy exactly, for example "310124" gives 31 January 2024.
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
-                var val = request.TakeUntil(SEPARATOR);
+                var val = reply.TakeUntil(SEPARATOR);
                 if (!string.IsNullOrWhiteSpace(val))
                 {
                     response.SetValue("FirstInstallmentDate", DateTime.ParseExact(val, "ddMMyy", CultureInfo.InvariantCulture));
                 }
-                request = request.SubstringFrom(SEPARATOR);
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
-                response.SetValue("NetAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("V", "."), CultureInfo.InvariantCulture));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("NetAmount", decimal.Parse(reply.TakeUntil(SEPARATOR).Replace("V", "."), CultureInfo.InvariantCulture));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06" }).Contains(transactionCode))
             {
-                response.SetValue("TransactionReceiptTicket", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("TransactionReceiptTicket", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "10", "22" }).Contains(transationCode))
+            if ((new string[] { "10", "22" }).Contains(transactionCode))
             {
-                response.SetValue("BatchStatus", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("BatchStatus", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
-            if ((new string[] { "00", "01", "02", "03", "04", "06", "07", "10", "12" }).Contains(transationCode))
+            if ((new string[] { "00", "01", "02", "03", "04", "06", "07", "10", "12" }).Contains(transactionCode))
             {
-                response.SetValue("CurrencyCode", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("CurrencyCode", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
             }
 
-            request = request.Substring(1);
+            reply = reply.Substring(1);
 
             logger.Trace(response.ToJson());
 

@@ -34,27 +34,27 @@ namespace ZalroLio.Parsing
         /// the field count stays fixed and a type that lacks a field still sees its empty slot. Any
         /// parsing error becomes a FormatException wrapping the cause.
         /// </summary>
-        public BaseResponse DecodeResponse(string request)
+        public BaseResponse DecodeResponse(string reply)
         {
             try
             {
-                logger.Trace(request);
+                logger.Trace(reply);
 
                 string systId = "";
                 string responseType = "";
 
                 // Keeps the untouched reply, because the MAC check needs the exact received text
-                // while request is cut down as fields are consumed.
-                string messageForHMAC = request;
+                // while reply is cut down as fields are consumed.
+                string messageForHMAC = reply;
 
-                systId = request.TakeUntil(SEPARATOR);
-                request = request.SubstringFrom(SEPARATOR);
+                systId = reply.TakeUntil(SEPARATOR);
+                reply = reply.SubstringFrom(SEPARATOR);
                 // SubstringFrom leaves the separator at the front, so each step drops one
                 // character; the same pattern repeats throughout the method.
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
-                responseType = request.Take(2 /* 2 Chars */ );
-                request = request.Substring(2);
+                responseType = reply.Take(2 /* 2 Chars */ );
+                reply = reply.Substring(2);
 
                 logger.Info("Response type: " + responseType + " - " + this.GetTransactionTypeName(responseType));
 
@@ -70,8 +70,8 @@ namespace ZalroLio.Parsing
                     "04", "06",
                     "08" }.Contains(responseType))
                 {
-                    response.SetValue("NumberOfInstallments", int.Parse(request.Take(2 /* 2 Chars */ )));
-                    request = request.Substring(2);
+                    response.SetValue("NumberOfInstallments", int.Parse(reply.Take(2 /* 2 Chars */ )));
+                    reply = reply.Substring(2);
                 }
 
                 if (new[] { "00", "01",
@@ -79,20 +79,20 @@ namespace ZalroLio.Parsing
                     "04", "06",
                     "08" }.Contains(responseType))
                 {
-                    response.SetValue("NumberOfPostdatedMonths", int.Parse(request.Take(2 /* 2 Chars */ )));
-                    request = request.Substring(2);
+                    response.SetValue("NumberOfPostdatedMonths", int.Parse(reply.Take(2 /* 2 Chars */ )));
+                    reply = reply.Substring(2);
                 }
 
-                response.SetValue("TerminalId", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
-                request = request.Substring(1);
+                response.SetValue("TerminalId", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
+                reply = reply.Substring(1);
 
-                response.SetValue("BatchNumber", request.Take(3 /* 3 Chars */ ));
-                request = request.Substring(3);
+                response.SetValue("BatchNumber", reply.Take(3 /* 3 Chars */ ));
+                reply = reply.Substring(3);
 
-                response.SetValue("ResponseCode", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
-                request = request.Substring(1);
+                response.SetValue("ResponseCode", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
+                reply = reply.Substring(1);
 
                 if (new[] { "00", "01",
                     "02", "03",
@@ -102,22 +102,22 @@ namespace ZalroLio.Parsing
                     // Amounts use "V" as the decimal point and may carry an "S" marker, which is
                     // stripped, e.g. "S12V50" becomes 12.50. Invariant culture keeps "." as the
                     // decimal mark whatever the machine's locale is.
-                    response.SetValue("OriginalAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", "."), CultureInfo.InvariantCulture));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("OriginalAmount", decimal.Parse(reply.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", "."), CultureInfo.InvariantCulture));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
                 // For types 10 and 12 this slot holds the batch net total rather than an original
                 // amount, so the same position is read under another name.
                 if (new[] { "10", "12" }.Contains(responseType))
                 {
-                    response.SetValue("BatchTotalNetAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", "."), CultureInfo.InvariantCulture));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("BatchTotalNetAmount", decimal.Parse(reply.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", "."), CultureInfo.InvariantCulture));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
 
                 // This separator is skipped even for types that read neither amount, which keeps
                 // the following positions aligned.
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 if (new[] { "00", "01",
                     "02", "03",
@@ -126,11 +126,11 @@ namespace ZalroLio.Parsing
                 {
                     // A single flag character that is not followed by a separator: any value other
                     // than "1" reads as false.
-                    response.SetValue("WithRedemption", request.Take(1 /* 1 Chars */ ) == "1" ? true : false);
-                    request = request.Substring(1);
+                    response.SetValue("WithRedemption", reply.Take(1 /* 1 Chars */ ) == "1");
+                    reply = reply.Substring(1);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 if (new[] { "00", "01",
                     "02", "03",
@@ -138,84 +138,84 @@ namespace ZalroLio.Parsing
                     "08" }.Contains(responseType))
                 {
                     // As with OriginalAmount, the "S" marker is stripped.
-                    response.SetValue("ModifiedAmount", decimal.Parse(request.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", "."), CultureInfo.InvariantCulture));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("ModifiedAmount", decimal.Parse(reply.TakeUntil(SEPARATOR).Replace("S", "").Replace("V", "."), CultureInfo.InvariantCulture));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 if (new[] { "00", "01",
                     "02", "03",
                     "04", "06",
                     "08" }.Contains(responseType))
                 {
-                    response.SetValue("RetrievalReferenceNumber", request.TakeUntil(SEPARATOR));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("RetrievalReferenceNumber", reply.TakeUntil(SEPARATOR));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 if (new[] { "00", "01",
                     "02", "03",
                     "04", "06",
                     "08" }.Contains(responseType))
                 {
-                    response.SetValue("TransactionReceiptNumber", request.TakeUntil(SEPARATOR));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("TransactionReceiptNumber", reply.TakeUntil(SEPARATOR));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
                 // Types 10 and 12 reuse this position for the batch transaction count.
                 if (new[] { "10", "12" }.Contains(responseType))
                 {
-                    response.SetValue("BatchTotalCounter", request.TakeUntil(SEPARATOR));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("BatchTotalCounter", reply.TakeUntil(SEPARATOR));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 if (new[] { "00", "01",
                     "02", "03",
                     "04", "06", "08" }.Contains(responseType))
                 {
-                    response.SetValue("AuthCode", request.TakeUntil(SEPARATOR));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("AuthCode", reply.TakeUntil(SEPARATOR));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 if (new[] { "00", "01",
                     "02", "03",
                     "04", "06",
                     "07", "08" }.Contains(responseType))
                 {
-                    response.SetValue("AccountNumber", request.TakeUntil(SEPARATOR));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("AccountNumber", reply.TakeUntil(SEPARATOR));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 if (new[] { "00", "01",
                     "02", "03",
                     "04", "06",
                     "07", "08" }.Contains(responseType))
                 {
-                    response.SetValue("ExpirationDate", request.TakeUntil(SEPARATOR));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("ExpirationDate", reply.TakeUntil(SEPARATOR));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 if (new[] { "00", "01",
                     "02", "03",
                     "04", "06",
                     "08" }.Contains(responseType))
                 {
-                    response.SetValue("CardholderName", request.TakeUntil(SEPARATOR));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("CardholderName", reply.TakeUntil(SEPARATOR));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 //DCC
                 if (new[] { "00", "01",
@@ -223,7 +223,7 @@ namespace ZalroLio.Parsing
                     "04", "06",
                     "08" }.Contains(responseType))
                 {
-                    var dccTransactionAmount = request.TakeUntil(SEPARATOR);
+                    var dccTransactionAmount = reply.TakeUntil(SEPARATOR);
 
                     // DCC values may be empty when no currency conversion took place; the property
                     // is then left unset instead of failing to parse.
@@ -232,21 +232,21 @@ namespace ZalroLio.Parsing
                         response.SetValue("DCCTransactionAmount", decimal.Parse(dccTransactionAmount.Replace("V", "."), CultureInfo.InvariantCulture));
                     }
 
-                    request = request.SubstringFrom(SEPARATOR);
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 if (new[] { "00", "01",
                     "02", "03",
                     "04", "06",
                     "08" }.Contains(responseType))
                 {
-                    response.SetValue("DCCCurrency", request.TakeUntil(SEPARATOR));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("DCCCurrency", reply.TakeUntil(SEPARATOR));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 //DCC
                 if (new[] { "00", "01",
@@ -254,16 +254,16 @@ namespace ZalroLio.Parsing
                     "04", "06",
                     "08" }.Contains(responseType))
                 {
-                    var dccExchangeRateWithMarkup = request.TakeUntil(SEPARATOR);
+                    var dccExchangeRateWithMarkup = reply.TakeUntil(SEPARATOR);
 
                     if (dccExchangeRateWithMarkup != "")
                     {
                         response.SetValue("DCCExchangeRateWithMarkup", System.Convert.ToDouble(dccExchangeRateWithMarkup.Replace("V", "."), CultureInfo.InvariantCulture));
                     }
-                    request = request.SubstringFrom(SEPARATOR);
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 //DCC
                 if (new[] { "00", "01",
@@ -271,16 +271,16 @@ namespace ZalroLio.Parsing
                     "04", "06",
                     "08" }.Contains(responseType))
                 {
-                    var dccMarkupPercentage = request.TakeUntil(SEPARATOR);
+                    var dccMarkupPercentage = reply.TakeUntil(SEPARATOR);
 
                     if (dccMarkupPercentage != "")
                     {
                         response.SetValue("DCCMarkupPercentage", System.Convert.ToDouble(dccMarkupPercentage.Replace("V", "."), CultureInfo.InvariantCulture));
                     }
-                    request = request.SubstringFrom(SEPARATOR);
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 //DCC
                 if (new[] { "00", "01",
@@ -288,44 +288,44 @@ namespace ZalroLio.Parsing
                     "04", "06",
                     "08" }.Contains(responseType))
                 {
-                    response.SetValue("DCCExchangeRateDate", request.TakeUntil(SEPARATOR));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("DCCExchangeRateDate", reply.TakeUntil(SEPARATOR));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 if (new[] { "00", "01",
                     "02", "03",
                     "04", "06",
                     "08", "10" }.Contains(responseType))
                 {
-                    response.SetValue("ResponseTextMessage", request.TakeUntil(SEPARATOR));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("ResponseTextMessage", reply.TakeUntil(SEPARATOR));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 if (new[] { "00", "01",
                     "02", "03",
                     "04", "06",
                     "08" }.Contains(responseType))
                 {
-                    response.SetValue("CardProductName", request.TakeUntil(SEPARATOR));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("CardProductName", reply.TakeUntil(SEPARATOR));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 if (new[] { "00", "01",
                     "02", "03",
                     "04", "06",
                     "08", "10" }.Contains(responseType))
                 {
-                    response.SetValue("OriginalResponseCode", request.TakeUntil(SEPARATOR));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("OriginalResponseCode", reply.TakeUntil(SEPARATOR));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 //INFO
                 if (new[] { "00", "01",
@@ -333,7 +333,7 @@ namespace ZalroLio.Parsing
                     "04", "06",
                     "08" }.Contains(responseType))
                 {
-                    string InstallmentDate = request.TakeUntil(SEPARATOR);
+                    string InstallmentDate = reply.TakeUntil(SEPARATOR);
                     if (!string.IsNullOrWhiteSpace(InstallmentDate))
                     {
                         // The date is sent as ddMMyy, e.g. "150324" for 15 March 2024; a blank
@@ -341,10 +341,10 @@ namespace ZalroLio.Parsing
                         response.SetValue("FirstInstallmentDate", DateTime.ParseExact(InstallmentDate, "ddMMyy", CultureInfo.InvariantCulture));
                     }
 
-                    request = request.SubstringFrom(SEPARATOR);
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 //INFO
                 if (new[] { "00", "01",
@@ -352,16 +352,16 @@ namespace ZalroLio.Parsing
                     "04", "06",
                     "08" }.Contains(responseType))
                 {
-                    var NetAmount = request.TakeUntil(SEPARATOR);
+                    var NetAmount = reply.TakeUntil(SEPARATOR);
                     if (NetAmount != "")
                     {
                         response.SetValue("NetAmount", decimal.Parse(NetAmount.Replace("V", "."), CultureInfo.InvariantCulture));
                     }
 
-                    request = request.SubstringFrom(SEPARATOR);
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 // The receipt ticket is split over three consecutive fields; they are joined
                 // without separators and stored only after the third is read.
@@ -375,11 +375,11 @@ namespace ZalroLio.Parsing
                     "10", "12",
                     "22", "30" }.Contains(responseType))
                 {
-                    returnPart += request.TakeUntil(SEPARATOR);
-                    request = request.SubstringFrom(SEPARATOR);
+                    returnPart += reply.TakeUntil(SEPARATOR);
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 //INFO
                 if (new[] { "00", "01",
@@ -389,11 +389,11 @@ namespace ZalroLio.Parsing
                     "10", "12",
                     "22", "30" }.Contains(responseType))
                 {
-                    returnPart += request.TakeUntil(SEPARATOR);
-                    request = request.SubstringFrom(SEPARATOR);
+                    returnPart += reply.TakeUntil(SEPARATOR);
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 //INFO
                 if (new[] { "00", "01",
@@ -403,20 +403,20 @@ namespace ZalroLio.Parsing
                     "10", "12",
                     "22", "30",}.Contains(responseType))
                 {
-                    returnPart += request.TakeUntil(SEPARATOR);
+                    returnPart += reply.TakeUntil(SEPARATOR);
                     response.SetValue("TransactionReceiptTicket", returnPart);
-                    request = request.SubstringFrom(SEPARATOR);
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 if (new[] { "10", "22" }.Contains(responseType))
                 {
-                    response.SetValue("BatchStatus", request.TakeUntil(SEPARATOR));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("BatchStatus", reply.TakeUntil(SEPARATOR));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 if (new[] { "00", "01",
                     "02", "03",
@@ -424,11 +424,11 @@ namespace ZalroLio.Parsing
                     "07", "08",
                     "10", "12" }.Contains(responseType))
                 {
-                    response.SetValue("CurrencyCode", request.TakeUntil(SEPARATOR));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("CurrencyCode", reply.TakeUntil(SEPARATOR));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 if (new[] { "00", "01",
                     "02", "03",
@@ -436,61 +436,61 @@ namespace ZalroLio.Parsing
                     "06", "07",
                     "08" }.Contains(responseType))
                 {
-                    response.SetValue("IINBIN", request.TakeUntil(SEPARATOR));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("IINBIN", reply.TakeUntil(SEPARATOR));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 if (new[] { "21" }.Contains(responseType))
                 {
-                    response.SetValue("SystemIdQuery", request.TakeUntil(SEPARATOR));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("SystemIdQuery", reply.TakeUntil(SEPARATOR));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 if (new[] { "06" }.Contains(responseType))
                 {
                     // Here int.Parse has no empty-value guard, so a blank installment type on a
                     // type 06 reply makes the decode fail.
-                    response.SetValue("InstallmentType", int.Parse(request.TakeUntil(SEPARATOR)));
-                    request = request.SubstringFrom(SEPARATOR);
+                    response.SetValue("InstallmentType", int.Parse(reply.TakeUntil(SEPARATOR)));
+                    reply = reply.SubstringFrom(SEPARATOR);
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
                 // The last four fields are read for every response type.
-                response.SetValue("AcquirerShortName", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("AcquirerShortName", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
-                response.SetValue("MasterLoyaltyNo", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("MasterLoyaltyNo", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
-                response.SetValue("CustomField1", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("CustomField1", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
-                response.SetValue("CustomField2", request.TakeUntil(SEPARATOR));
-                request = request.SubstringFrom(SEPARATOR);
+                response.SetValue("CustomField2", reply.TakeUntil(SEPARATOR));
+                reply = reply.SubstringFrom(SEPARATOR);
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
 
                 //HMAC
-                var HMAC = request.TakeUntil(SEPARATOR);
+                var HMAC = reply.TakeUntil(SEPARATOR);
                 // The MAC covers the whole reply up to the received MAC field: removing the unread
                 // remainder (MAC plus trailing separator) from the original text leaves exactly
                 // the signed prefix, so every field before it must be consumed in order for the
                 // comparison to line up.
-                var calculatedHMAC = new EncryptionService(MACkey).EncryptToBase64(Encoding.GetEncoding("ISO-8859-2").GetBytes(messageForHMAC.Replace(request, "")));
-                logger.Trace("Received MAC: " + HMAC.ToString());
-                logger.Trace("Calculated MAC: " + calculatedHMAC.ToString());
+                var calculatedHMAC = new EncryptionService(MACkey).EncryptToBase64(Encoding.GetEncoding("ISO-8859-2").GetBytes(messageForHMAC.Replace(reply, "")));
+                logger.Trace("Received MAC: " + HMAC);
+                logger.Trace("Calculated MAC: " + calculatedHMAC);
 
                 // A mismatch rejects the entire reply, even if every field parsed; the
                 // SecurityException is rethrown unchanged by the first catch, so callers can tell
@@ -500,7 +500,7 @@ namespace ZalroLio.Parsing
                     throw new SecurityException("HMAC is not correct");
                 }
 
-                request = request.Substring(1);
+                reply = reply.Substring(1);
 
 
                 // The card's account number, expiry date and holder's name stay out of the log.
@@ -524,7 +524,7 @@ namespace ZalroLio.Parsing
         }
 
         /// <summary>
-        /// Builds a request in the same positional layout that DecodeResponse expects back: every
+        /// Builds a reply in the same positional layout that DecodeResponse expects back: every
         /// separator is written for every type, and only the contents depend on transactionType.
         /// The casts assume the listed properties exist with those types for the given transaction;
         /// a missing or mistyped value ends in a FormatException.

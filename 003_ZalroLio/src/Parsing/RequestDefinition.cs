@@ -26,9 +26,7 @@ namespace ZalroLio.Parsing
         /// </summary>
         public string GetValue()
         {
-            var base_value = CalculateValue();
-
-            return base_value;
+            return CalculateValue();
         }
     }
 }

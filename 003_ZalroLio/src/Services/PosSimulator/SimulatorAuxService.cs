@@ -490,8 +490,7 @@ namespace ZalroLio.Services.PosSimulator
         /// </summary>
         private string CalculateMac(string message, string macKey)
         {
-            var msg = new ZalroLio.Parsing.EncryptionService(macKey).EncryptToBase64(Encoding.GetEncoding("ISO-8859-2").GetBytes(message));
-            return msg;
+            return new ZalroLio.Parsing.EncryptionService(macKey).EncryptToBase64(Encoding.GetEncoding("ISO-8859-2").GetBytes(message));
         }
 
     }

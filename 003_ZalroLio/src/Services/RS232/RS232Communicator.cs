@@ -245,9 +245,9 @@ namespace ZalroLio.Services.RS232
                 // When this setting is true each CRC byte is bumped by one, wrapping 255 to 0, so
                 // the terminal gets a frame whose checksum does not match. bool.Parse throws on
                 // any value other than true or false.
-                string loadFlag = System.Configuration.ConfigurationManager.AppSettings["SendRequestPOSCannotParse"];
+                string cannotParseFlag = System.Configuration.ConfigurationManager.AppSettings["SendRequestPOSCannotParse"];
 
-                if (loadFlag != null && bool.Parse(loadFlag))
+                if (cannotParseFlag != null && bool.Parse(cannotParseFlag))
                 {
                     crc[0] = (byte)((crc[0] + 1) % 256);
                     crc[1] = (byte)((crc[1] + 1) % 256);
