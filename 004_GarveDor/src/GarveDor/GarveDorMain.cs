@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using System.Linq;
 
 namespace GarveDor
 {
@@ -14,7 +13,7 @@ namespace GarveDor
         /// <summary>
         /// Usage text that Main prints on invalid calls.
         /// </summary>
-        const string C_URL_Details = "Complete param list: -serviceaddress(url of the web service) -AgencyCode[kod agencije] -SecretWord(ključ] -outFilename [rezultat xml] -pdfpath [putanja za pohranu pdf dokumenata]";
+        const string C_PARAM_LIST = "Complete param list: -serviceaddress(url of the web service) -AgencyCode[kod agencije] -SecretWord(ključ] -outFilename [rezultat xml] -pdfpath [putanja za pohranu pdf dokumenata]";
 
         enum Action
         {
@@ -33,7 +32,7 @@ namespace GarveDor
         public static string ReadConfigKeyValue(string key)
 	    {
 		    if (ConfigurationManager.AppSettings[key]!=null)
-			    return ConfigurationManager.AppSettings[key].ToString();
+			    return ConfigurationManager.AppSettings[key];
 		    else
 			    return "";
 	    }
@@ -60,17 +59,17 @@ namespace GarveDor
             string ErrorMessage = "";
 
             //Create service client instance
-            var cl = new PutnoClient("BasicHttpBinding_IPutno", url);
+            var client = new PutnoClient("BasicHttpBinding_IPutno", url);
 
             try
             {
                 //open connection
-                cl.Open();
+                client.Open();
                 //build signature
                 string sig = GetSignature(AgencyCode, SecretWord, "INO_REST");
 
                 //invoke remote method
-                var result = cl.GetPackages("INO_REST", "", ref Error, ref ErrorMessage, sig);
+                var result = client.GetPackages("INO_REST", "", ref Error, ref ErrorMessage, sig);
                 if (Error != 0)
                 {
                     PrintOutMessage("GetPackages returned error " + Error + ": " + ErrorMessage);
@@ -85,7 +84,7 @@ namespace GarveDor
             }
             finally
             {
-                cl.Close();
+                client.Close();
             }
 
         }
@@ -116,7 +115,7 @@ namespace GarveDor
         //MAIN
         static int Main(string[] args)
         {
-            int Error = -1;
+            int action = -1;
             
             //Config
             string AgencyCode = ReadConfigKeyValue("AgencyCode");
@@ -143,9 +142,9 @@ namespace GarveDor
                     //-CreateInsurance
                     if (args[i].ToLower() == "-createinsurance")
                     {
-                        // Error holds the selected action. It starts at -1, so nothing runs unless
-                        // -createinsurance is given (CreateInsurance = 0).
-                        Error = (int)Action.CreateInsurance;
+                        // action starts at -1, so nothing runs unless -createinsurance is given
+                        // (CreateInsurance = 0).
+                        action = (int)Action.CreateInsurance;
                         xmlFilename = args[i + 1];
                     };
                     
@@ -176,7 +175,7 @@ namespace GarveDor
                 }
 
                 //1) CreateInsurance
-                if (Error == (int)Action.CreateInsurance)
+                if (action == (int)Action.CreateInsurance)
                 {
                     if (xmlFilename == "")
                     {
@@ -184,7 +183,7 @@ namespace GarveDor
 
                         PrintOutMessage("For Create Insurance use: GarveDor.exe -createinsurance \"C:\\test.xml\"");
 
-                        PrintOutMessage(C_URL_Details);
+                        PrintOutMessage(C_PARAM_LIST);
 
                         PrintOutMessage("If url is not provided, values from config file will be used");
 
@@ -204,7 +203,7 @@ namespace GarveDor
 
                     PrintOutMessage("For Create Insurance use: GarveDor.exe -createinsurance \"C:\\test.xml\"");                    
 
-                    PrintOutMessage(C_URL_Details);
+                    PrintOutMessage(C_PARAM_LIST);
 
                     PrintOutMessage("If url is not provided, values from config file will be used");
 
@@ -265,7 +264,7 @@ namespace GarveDor
 
             // Returns UnknownError before any service call when the file has no Travelers/Traveler
             // elements.
-            if (travelers.Count() == 0)
+            if (travelers.Length == 0)
             {
                 PrintOutMessage("No travelers found in the xml file!");
                 return (int)ExitCode.UnknownError;
@@ -276,14 +275,14 @@ namespace GarveDor
             string sig = GetSignature(agencyCode, secretWord, travelers[0].Name + travelers[0].Surname);
 
             //Create service client instance
-            var cl = new PutnoClient("BasicHttpBinding_IPutno", url);
+            var client = new PutnoClient("BasicHttpBinding_IPutno", url);
 
             try
             {
                 PrintOutMessage("Opening service client");
 
                 //open connection
-                cl.Open();
+                client.Open();
 
                 int Error = 0;
                 string ErrorMessage = "";
@@ -291,7 +290,7 @@ namespace GarveDor
                 PrintOutMessage("Calling CalculateAndSave method");
 
                 //invoke remote method, create calculation
-                travelers = cl.CalculateAndSave(travelers, "FTOUR", ref Error, ref ErrorMessage, sig);
+                travelers = client.CalculateAndSave(travelers, "FTOUR", ref Error, ref ErrorMessage, sig);
                 if (Error != 0)
                 {
                     PrintOutMessage("CalculateAndSave returned error " + Error + ": " + ErrorMessage);
@@ -321,7 +320,7 @@ namespace GarveDor
                 
                 ///[in]         string sSecurity  (potpis) +NEW DISCRIMINATOR
                 sig = GetSignature(agencyCode, secretWord, (insuranceID + 100).ToString());
-                string policyNr = cl.CreatePolicy(insuranceID, ref Error, ref ErrorMessage, sig);
+                string policyNr = client.CreatePolicy(insuranceID, ref Error, ref ErrorMessage, sig);
                 if (Error != 0)
                 {
                     PrintOutMessage("CreatePolicy returned error " + Error + ": " + ErrorMessage);
@@ -334,7 +333,7 @@ namespace GarveDor
 
                 ///[in]         string sSecurity  (potpis) +NEW DISCRIMINATOR
                 sig = GetSignature(agencyCode, secretWord, (insuranceID + 200).ToString());
-                tempuri.org.GenericList[] documents = cl.GetDocumentList(insuranceID, ref Error, ref ErrorMessage, sig);
+                tempuri.org.GenericList[] documents = client.GetDocumentList(insuranceID, ref Error, ref ErrorMessage, sig);
                 if (Error != 0)
                 {
                     PrintOutMessage("GetDocumentList returned error " + Error + ": " + ErrorMessage);
@@ -353,7 +352,7 @@ namespace GarveDor
                 {
                     // The document name comes from the service. The check below skips any name
                     // that resolves outside pdfPath, for example one containing "..\".
-                    string pdfFullPath = Path.Combine(pdfPath, $"{insuranceID.ToString()}_{dok.Name}");
+                    string pdfFullPath = Path.Combine(pdfPath, $"{insuranceID}_{dok.Name}");
 
                     if (!IsInsideFolder(pdfPath, pdfFullPath))
                     {
@@ -366,7 +365,7 @@ namespace GarveDor
                     ///[in]         string sSecurity  (potpis) +NEW DISCRIMINATOR
                     sig = GetSignature(agencyCode, secretWord, insuranceID.ToString() + dok.Name);
                     
-                    byte[] pdf = cl.GetDocument(insuranceID, dok.Name, ref Error, ref ErrorMessage, sig);
+                    byte[] pdf = client.GetDocument(insuranceID, dok.Name, ref Error, ref ErrorMessage, sig);
                     if (Error != 0)
                     {
                         PrintOutMessage("GetDocument returned error " + Error + ": " + ErrorMessage);
@@ -385,7 +384,7 @@ namespace GarveDor
             finally
             {
                 // The client is closed on every path, including when a call throws.
-                cl.Close();
+                client.Close();
             }
         }
     }

@@ -7,7 +7,7 @@ namespace GarveDor
     /// Extension helpers that convert between traveler XML elements and the service's Traveler
     /// objects.
     /// </summary>
-    public static class MyExtensions
+    public static class TravelerExtensions
     {
         private const string C_REST_DATE_FORMAT = "yyyy-MM-dd";
 
