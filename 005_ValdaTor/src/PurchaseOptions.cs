@@ -14,7 +14,7 @@ namespace ValdaTor
         /// rounding into the request.
         /// </summary>
         [Option("ammount", Required = true, HelpText = "Ammount of the invoice.")]
-        public float Ammount { get; set; }
+        public float Amount { get; set; }
 
         [Option("contract", Required = false, HelpText = "Contract number")]
         public string ContractNumber { get; set; }

@@ -13,7 +13,7 @@ namespace ValdaTor
         /// Converted from float to decimal, as in purchase.
         /// </summary>
         [Option("ammount", Required = true, HelpText = "Ammount of the invoice.")]
-        public float Ammount { get; set; }
+        public float Amount { get; set; }
 
         [Option("contract", Required = false, HelpText = "Contract number")]
         public string ContractNumber { get; set; }

@@ -23,24 +23,24 @@ namespace ValdaTor
         /// Fallback body for the response file when Purchase throws, so the caller always finds
         /// parseable JSON.
         /// </summary>
-        public string PurchaseErrorMessagge()
+        public string PurchaseErrorMessage()
         {
             var response = new PurchaseResponse { ResponseCode = "ERROR", ResponseTextMessage = "ERROR" };
 
-            var serializePurchaseResponse =
+            var serializedResponse =
                     JsonConvert.SerializeObject(response, Newtonsoft.Json.Formatting.Indented);
 
-            return serializePurchaseResponse;
+            return serializedResponse;
         }
 
-        public string RefundErrorMessagge()
+        public string RefundErrorMessage()
         {
             var response = new RefundResponse { ResponseCode = "ERROR", ResponseTextMessage = "ERROR" };
 
-            var serializePurchaseResponse =
+            var serializedResponse =
                     JsonConvert.SerializeObject(response, Newtonsoft.Json.Formatting.Indented);
 
-            return serializePurchaseResponse;
+            return serializedResponse;
         }
 
         /// <summary>
@@ -82,8 +82,7 @@ namespace ValdaTor
                 File.Delete(responseFilePath);
             }
             // AppendText on a fresh path creates it; the writer must be closed to flush the text.
-            var sw = File.AppendText(responseFilePath);
-            return sw;
+            return File.AppendText(responseFilePath);
         }
 
         public int Refund(RefundOptions refundOptions)
@@ -96,7 +95,7 @@ namespace ValdaTor
                 new RefundRequest
                 {
                     SystemId = refundOptions.SystemId,
-                    Amount = Convert.ToDecimal(refundOptions.Ammount),
+                    Amount = Convert.ToDecimal(refundOptions.Amount),
                     Currency = (ZalroLio.Data.Enums.CurrencyEnum)refundOptions.Currency,
                     Language = (ZalroLio.Data.Enums.LanguageEnum)refundOptions.Language,
                     PrepareTicketReceipt = ZalroLio.Data.Enums.PrepareTicketReceiptEnum.PrintAllOnPOS,
@@ -122,7 +121,7 @@ namespace ValdaTor
             catch (Exception e)
             {
                 // Written before logging, so the file is complete even if logging throws.
-                responseFile.Write(RefundErrorMessagge());
+                responseFile.Write(RefundErrorMessage());
                 responseFile.Close();
 
                 _log.ProcessException(e);
@@ -144,7 +143,7 @@ namespace ValdaTor
             {
                 _log.LogInfoMessage("Calling JalsaLix to check Info/status of the terminal");
 
-                var result = _jalsaLix.Info(new InfoRequest
+                _jalsaLix.Info(new InfoRequest
                 {
                     SystemId = healthcheckOptions.SystemId,
                     CashBackAmount = decimal.Zero,
@@ -180,7 +179,7 @@ namespace ValdaTor
 
             var purchaseRequest = new PurchaseRequest
             {
-                Amount = Convert.ToDecimal(purchaseOptions.Ammount),
+                Amount = Convert.ToDecimal(purchaseOptions.Amount),
                 SystemId = purchaseOptions.SystemId,
                 ContractNumber = purchaseOptions.ContractNumber,
                 Currency = (ZalroLio.Data.Enums.CurrencyEnum)purchaseOptions.Currency,
@@ -208,7 +207,7 @@ namespace ValdaTor
             catch (Exception e)
             {
                 // Same shape as a real response so the calling program parses one format.
-                responseFile.Write(PurchaseErrorMessagge());
+                responseFile.Write(PurchaseErrorMessage());
                 responseFile.Close();
 
                 _log.ProcessException(e);

@@ -19,7 +19,7 @@ namespace ValdaTor
             return caller.Purchase(purchaseOptions);
         }
 
-        private static int RunCancelAndReturnExitCode(RefundOptions refundOptions)
+        private static int RunRefundAndReturnExitCode(RefundOptions refundOptions)
         {
             _log.LogDebugMessage("refund action started");
             var caller = new ValdaTorCaller(_log, refundOptions);
@@ -50,7 +50,7 @@ namespace ValdaTor
             return Parser.Default.ParseArguments<PurchaseOptions, RefundOptions, HealthcheckOptions>(args)
                 .MapResult(
                     (PurchaseOptions opts) => RunPurchaseAndReturnExitCode(opts),
-                    (RefundOptions opts) => RunCancelAndReturnExitCode(opts),
+                    (RefundOptions opts) => RunRefundAndReturnExitCode(opts),
                     (HealthcheckOptions opts) => RunHealthcheckAndReturnExitCode(opts),
                     errs => HandleError());
         }
