@@ -34,7 +34,7 @@ namespace eRacunSender
             // One log object is shared by the parameter list and the helper, so every message goes
             // through the same sink.
             ERacunSenderLog log = new ERacunSenderLog();
-            ERacunSenderParamList eRacunSendeParamList = new ERacunSenderParamList(log);
+            ERacunSenderParamList eRacunSenderParamList = new ERacunSenderParamList(log);
             ERacunSenderHelper eRacunSenderRequestHelper = null;
 
             //
@@ -56,22 +56,22 @@ namespace eRacunSender
                             // "mojeracun" and "pondi" share the same helper class. Only ServiceType
                             // tells them apart further on.
                             eRacunSenderRequestHelper = new ERacunSenderMojeRacunHelper(log);
-                            eRacunSendeParamList.ServiceType = "mojeracun";
+                            eRacunSenderParamList.ServiceType = "mojeracun";
                         }
                         else if (args[i + 1].ToLower() == "pondi")
                         {
                             eRacunSenderRequestHelper = new ERacunSenderMojeRacunHelper(log);
-                            eRacunSendeParamList.ServiceType = "pondi";
+                            eRacunSenderParamList.ServiceType = "pondi";
                         }
                         else if (args[i +1].ToLower() == "eposta")
                         {
                              eRacunSenderRequestHelper = new ERacunSenderEPostaHelper(log);
-                            eRacunSendeParamList.ServiceType = "eposta";
+                            eRacunSenderParamList.ServiceType = "eposta";
                         }
                         else if (args[i +1].ToLower() == "ieracuni")
                         {
                           eRacunSenderRequestHelper = new ERacunSenderIERacuniHelper(log);
-                          eRacunSendeParamList.ServiceType  = "ieracuni";
+                          eRacunSenderParamList.ServiceType  = "ieracuni";
                         }
                         else
                         {
@@ -85,15 +85,15 @@ namespace eRacunSender
 
                     if (args[i].ToLower() == "-url")
                     {
-                        eRacunSendeParamList.URL = args[i + 1];
+                        eRacunSenderParamList.URL = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-res")
                     {
                         // Action codes: 0 send, 1 resend, 2 status, 3 receive. If several action flags
                         // are given, the last one on the command line wins.
-                        eRacunSendeParamList.Action = 1;
-                        eRacunSendeParamList.InvoiceID = args[i + 1];
+                        eRacunSenderParamList.Action = 1;
+                        eRacunSenderParamList.InvoiceID = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-status")
@@ -101,105 +101,105 @@ namespace eRacunSender
                         // "-status" takes two values in order: the invoice ID and then the file name.
                         // For example, "-status 12345 out.xml" sets InvoiceID to 12345 and FileName to
                         // out.xml.
-                        eRacunSendeParamList.FileName = args[i + 2];
-                        eRacunSendeParamList.InvoiceID = args[i + 1];
-                        eRacunSendeParamList.Action = 2;
+                        eRacunSenderParamList.FileName = args[i + 2];
+                        eRacunSenderParamList.InvoiceID = args[i + 1];
+                        eRacunSenderParamList.Action = 2;
                     }
 
                     if (args[i].ToLower() == "-year")
                     {
-                        eRacunSendeParamList.Year = args[i + 1];
+                        eRacunSenderParamList.Year = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-s")
                     {
-                        eRacunSendeParamList.FileName = args[i + 1];
-                        eRacunSendeParamList.Action = 0;
+                        eRacunSenderParamList.FileName = args[i + 1];
+                        eRacunSenderParamList.Action = 0;
                     }
 
                     if (args[i].ToLower() == "-output")
                     {
-                        eRacunSendeParamList.Output = args[i + 1];
+                        eRacunSenderParamList.Output = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-un")
                     {
-                        eRacunSendeParamList.UserName = args[i + 1];
+                        eRacunSenderParamList.UserName = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-pw")
                     {
-                        eRacunSendeParamList.Password = args[i + 1];
+                        eRacunSenderParamList.Password = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-oib")
                     {
-                        eRacunSendeParamList.OIB = args[i + 1];
+                        eRacunSenderParamList.OIB = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-id")
                     {
-                        eRacunSendeParamList.SoftwareID = args[i + 1];
+                        eRacunSenderParamList.SoftwareID = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-docid")
                     {
-                        eRacunSendeParamList.DocId = args[i + 1];
+                        eRacunSenderParamList.DocId = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-apiuser")
                     {
-                        eRacunSendeParamList.ApiUser = args[i + 1];
+                        eRacunSenderParamList.ApiUser = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-apipass")
                     {
-                        eRacunSendeParamList.ApiPass = args[i + 1];
+                        eRacunSenderParamList.ApiPass = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-doctype")
                     {
-                        eRacunSendeParamList.DocType = args[i + 1];
+                        eRacunSenderParamList.DocType = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-g")
                     {
-                        eRacunSendeParamList.FileName = args[i + 1];
-                        eRacunSendeParamList.Action = 3;
+                        eRacunSenderParamList.FileName = args[i + 1];
+                        eRacunSenderParamList.Action = 3;
                     }
 
                     if (args[i].ToLower() == "-container")
                     {
-                        eRacunSendeParamList.Container = args[i + 1];
+                        eRacunSenderParamList.Container = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-type")
                     {
-                        eRacunSendeParamList.Type = args[i + 1];
+                        eRacunSenderParamList.Type = args[i + 1];
                     }
                     if (args[i].ToLower() == "-startdate")
                     {
-                        eRacunSendeParamList.StartDate = args[i + 1];
+                        eRacunSenderParamList.StartDate = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-enddate")
                     {
-                        eRacunSendeParamList.EndDate = args[i + 1];
+                        eRacunSenderParamList.EndDate = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-hir")
                     {
-                        eRacunSendeParamList.HIR = args[i + 1];
+                        eRacunSenderParamList.HIR = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-outcert")
                     {
-                        eRacunSendeParamList.ClientCertificate.Name = args[i + 1];
+                        eRacunSenderParamList.ClientCertificate.Name = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-incert")
                     {
-                        eRacunSendeParamList.ServerCertificate.Name = args[i + 1];
+                        eRacunSenderParamList.ServerCertificate.Name = args[i + 1];
                     }
 
                     if (args[i].ToLower() == "-incertstorename")
@@ -207,32 +207,32 @@ namespace eRacunSender
                         // The store, location and find-type options take the numeric value of the .NET
                         // enum, not its name. Convert.ToInt32 throws on text that is not a number, and
                         // the cast accepts numbers outside the defined values.
-                        eRacunSendeParamList.ServerCertificate.StoreName = (StoreName)Convert.ToInt32(args[i + 1]);
+                        eRacunSenderParamList.ServerCertificate.StoreName = (StoreName)Convert.ToInt32(args[i + 1]);
                     }
 
                     if (args[i].ToLower() == "-incertstorelocation")
                     {
-                        eRacunSendeParamList.ServerCertificate.StoreLocation = (StoreLocation)Convert.ToInt32(args[i + 1]);
+                        eRacunSenderParamList.ServerCertificate.StoreLocation = (StoreLocation)Convert.ToInt32(args[i + 1]);
                     }
 
                     if (args[i].ToLower() == "-incertfindtype")
                     {
-                        eRacunSendeParamList.ServerCertificate.FindType = (X509FindType)Convert.ToInt32(args[i + 1]);
+                        eRacunSenderParamList.ServerCertificate.FindType = (X509FindType)Convert.ToInt32(args[i + 1]);
                     }
 
                     if (args[i].ToLower() == "-outcertstorename")
                     {
-                        eRacunSendeParamList.ClientCertificate.StoreName = (StoreName)Convert.ToInt32(args[i + 1]);
+                        eRacunSenderParamList.ClientCertificate.StoreName = (StoreName)Convert.ToInt32(args[i + 1]);
                     }
 
                     if (args[i].ToLower() == "-outcertstorelocation")
                     {
-                        eRacunSendeParamList.ClientCertificate.StoreLocation = (StoreLocation)Convert.ToInt32(args[i + 1]);
+                        eRacunSenderParamList.ClientCertificate.StoreLocation = (StoreLocation)Convert.ToInt32(args[i + 1]);
                     }
 
                     if (args[i].ToLower() == "-outcertfindtype")
                     {
-                        eRacunSendeParamList.ClientCertificate.FindType = (X509FindType)Convert.ToInt32(args[i + 1]);
+                        eRacunSenderParamList.ClientCertificate.FindType = (X509FindType)Convert.ToInt32(args[i + 1]);
                     }
                 }
             }
@@ -244,14 +244,14 @@ namespace eRacunSender
             }
 
             // Credentials not given on the command line come from the app settings.
-            eRacunSendeParamList.UserName = eRacunSendeParamList.UserName ?? ReadStringIniValue("UserName");
-            eRacunSendeParamList.Password = eRacunSendeParamList.Password ?? ReadStringIniValue("Password");
-            eRacunSendeParamList.OIB = eRacunSendeParamList.OIB ?? ReadStringIniValue("OIB");
-            eRacunSendeParamList.SoftwareID = eRacunSendeParamList.SoftwareID ?? ReadStringIniValue("SoftwareID");
+            eRacunSenderParamList.UserName = eRacunSenderParamList.UserName ?? ReadStringIniValue("UserName");
+            eRacunSenderParamList.Password = eRacunSenderParamList.Password ?? ReadStringIniValue("Password");
+            eRacunSenderParamList.OIB = eRacunSenderParamList.OIB ?? ReadStringIniValue("OIB");
+            eRacunSenderParamList.SoftwareID = eRacunSenderParamList.SoftwareID ?? ReadStringIniValue("SoftwareID");
 
             // "ieracuni" skips both the null-helper check and ValidateParams, so its helper gets
             // the options without validation.
-            if (eRacunSendeParamList.ServiceType != "ieracuni")
+            if (eRacunSenderParamList.ServiceType != "ieracuni")
             {
                 // Without "-servicetype", the helper stays null and ServiceType stays null. Since
                 // null is not equal to "ieracuni", this check runs and stops the run before
@@ -263,7 +263,7 @@ namespace eRacunSender
                     return Environment.ExitCode;
                 }
                 // Validiraj parametre
-                if (!eRacunSendeParamList.ValidateParams())
+                if (!eRacunSenderParamList.ValidateParams())
                 {
                     // Greška u validaciji
                     Environment.ExitCode = 1;
@@ -274,13 +274,13 @@ namespace eRacunSender
             //
             // Send an e-invoice:
             //
-            if (eRacunSendeParamList.Action == 0)
+            if (eRacunSenderParamList.Action == 0)
             {
                 // Only send is wrapped in try/catch; when it throws, the exit code is UnknownError.
                 // The other actions let exceptions end the process.
                 try
                 {
-                    Environment.ExitCode = eRacunSenderRequestHelper.SendInvoice(eRacunSendeParamList);
+                    Environment.ExitCode = eRacunSenderRequestHelper.SendInvoice(eRacunSenderParamList);
                 }
                 catch (Exception ex)
                 {
@@ -289,21 +289,21 @@ namespace eRacunSender
                     Environment.ExitCode = (int)ERacunExitCode.UnknownError;
                 }
             }
-            else if (eRacunSendeParamList.Action == 1)
+            else if (eRacunSenderParamList.Action == 1)
             {
-                Environment.ExitCode = eRacunSenderRequestHelper.ResendInvoice(eRacunSendeParamList);
+                Environment.ExitCode = eRacunSenderRequestHelper.ResendInvoice(eRacunSenderParamList);
             }
 
             //
             // Get status
             //
-            else if (eRacunSendeParamList.Action == 2)
+            else if (eRacunSenderParamList.Action == 2)
             {
-                Environment.ExitCode = eRacunSenderRequestHelper.GetInvoiceStatus(eRacunSendeParamList);
+                Environment.ExitCode = eRacunSenderRequestHelper.GetInvoiceStatus(eRacunSenderParamList);
             }
-            else if (eRacunSendeParamList.Action == 3)
+            else if (eRacunSenderParamList.Action == 3)
             {
-                Environment.ExitCode = eRacunSenderRequestHelper.ReceiveInvoices(eRacunSendeParamList);
+                Environment.ExitCode = eRacunSenderRequestHelper.ReceiveInvoices(eRacunSenderParamList);
             }
             else
             {

@@ -52,12 +52,12 @@ namespace eRacunSender.ERacunSenderHelpers
                 suppliertype.SupplierID = supplierId;
                 statusRequest.HeaderSupplier = suppliertype;
 
-                GetB2GOutgoingInvoiceStatusMsgData datatype = new GetB2GOutgoingInvoiceStatusMsgData();
-                GetB2GOutgoingInvoiceStatusMsgDataB2GOutgoingInvoiceStatus datatypes = new GetB2GOutgoingInvoiceStatusMsgDataB2GOutgoingInvoiceStatus();
-                datatypes.InvoiceYear = year;
-                datatypes.SupplierInvoiceID = supplierInvoiceId;
-                datatype.B2GOutgoingInvoiceStatus = datatypes;
-                statusRequest.Data = datatype;
+                GetB2GOutgoingInvoiceStatusMsgData statusData = new GetB2GOutgoingInvoiceStatusMsgData();
+                GetB2GOutgoingInvoiceStatusMsgDataB2GOutgoingInvoiceStatus invoiceStatus = new GetB2GOutgoingInvoiceStatusMsgDataB2GOutgoingInvoiceStatus();
+                invoiceStatus.InvoiceYear = year;
+                invoiceStatus.SupplierInvoiceID = supplierInvoiceId;
+                statusData.B2GOutgoingInvoiceStatus = invoiceStatus;
+                statusRequest.Data = statusData;
                 var client = CreateClient(url, clientCertificateParam, serverCertificateParam);
                 GetB2GOutgoingInvoiceStatusAckMsg res = new GetB2GOutgoingInvoiceStatusAckMsg();
                 EPostaGetOutgoingInvoiceStatusMsgFixed ackGetInvoiceStatus = new EPostaGetOutgoingInvoiceStatusMsgFixed(statusRequest, res, log);
@@ -133,24 +133,24 @@ namespace eRacunSender.ERacunSenderHelpers
             buyertype.MessageID = "RF" + TimestampAsString();
             buyertype.BuyerID = paramList.SoftwareID;
             buyertype.MessageType = "35";
-            GetInvoiceListMsgData datatype = new GetInvoiceListMsgData(); //DataType
-            GetInvoiceListMsgDataInvoiceList datatypes = new GetInvoiceListMsgDataInvoiceList(); //Datatype
+            GetInvoiceListMsgData listData = new GetInvoiceListMsgData();
+            GetInvoiceListMsgDataInvoiceList invoiceList = new GetInvoiceListMsgDataInvoiceList();
             PagingType paging = new PagingType();
             paging.PageStart = "1";
             paging.PageCount = "100";
-            datatypes.Paging = paging;
-            datatypes.Filter = new FilterType();
+            invoiceList.Paging = paging;
+            invoiceList.Filter = new FilterType();
             DateRangeType daterange = new DateRangeType();
             daterange.From = DateTime.ParseExact(paramList.StartDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
             daterange.To = DateTime.ParseExact(paramList.EndDate, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
-            datatypes.Filter.AlreadyFetched = false;
-            datatypes.Filter.DocumentTypeCode = "480";
-            datatypes.Filter.Items = new object[1] { daterange };
-            datatype.InvoiceList = datatypes;
+            invoiceList.Filter.AlreadyFetched = false;
+            invoiceList.Filter.DocumentTypeCode = "480";
+            invoiceList.Filter.Items = new object[1] { daterange };
+            listData.InvoiceList = invoiceList;
 
             //add to base object
             req.HeaderBuyer = buyertype;
-            req.Data = datatype;
+            req.Data = listData;
             GetInvoiceListAckMsg ack = new GetInvoiceListAckMsg();
             EPostaGetInvoiceListMsgFixed reqobj = new EPostaGetInvoiceListMsgFixed(req, ack, log);
             try
