@@ -12,7 +12,7 @@ namespace Fiskal
         private string[] lines;
         private string cn;
         private string cp;
-        private string zc;
+        private string protectionCode;
         
         private long timeout = 10000;
         
@@ -209,8 +209,8 @@ namespace Fiskal
 
         protected string ProtectionCode
         {
-            get { return zc; }
-            set { zc = value; }
+            get { return protectionCode; }
+            set { protectionCode = value; }
         }
 
         public virtual ResponseTypes ResponseType
@@ -228,11 +228,11 @@ namespace Fiskal
             protected set;
         }
 
-        protected XmlNode GetNodeByName(string p, XmlNodeList xmlNodeList)
+        protected XmlNode GetNodeByName(string name, XmlNodeList xmlNodeList)
         {
             foreach (XmlNode xn in xmlNodeList)
             {
-                if (xn.Name == p)
+                if (xn.Name == name)
                     return xn;
             }
 

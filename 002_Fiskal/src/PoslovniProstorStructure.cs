@@ -41,9 +41,9 @@ namespace Fiskal
             {
                 if (Lines.Length != 0)
                 {
-                    string generaline = Lines[0].Trim();
+                    string generalLine = Lines[0].Trim();
 
-                    GetGeneralInfo(generaline);
+                    GetGeneralInfo(generalLine);
                 }
                 else
                 {
@@ -62,11 +62,11 @@ namespace Fiskal
 
         #region Private Methods
 
-        private void GetGeneralInfo(string generaline)
+        private void GetGeneralInfo(string generalLine)
         {
-            if (generaline != null)
+            if (generalLine != null)
             {
-                string[] ops = InputReformatter.GetUnits(generaline);
+                string[] ops = InputReformatter.GetUnits(generalLine);
 
                 if (ops.Length != PropertyCount)
                 {
@@ -190,15 +190,15 @@ namespace Fiskal
             return !(String.IsNullOrEmpty(otips));
         }
 
-        private OznakaZatvaranjaType GetOznakaZatvaranja(string p)
+        private OznakaZatvaranjaType GetOznakaZatvaranja(string oznaka)
         {
-            switch (p)
+            switch (oznaka)
             {
                 case "Z":
                     return OznakaZatvaranjaType.Z;
                 default:
-                    FiskException fe = new FiskException(String.Format("Neispravna oznaka zatvaranja '{0}'.", p));
-                    fe.AddError(ErrorCodes.InvalidData, string.Format("Neispravna oznaka zatvaranja '{0}'.", p));
+                    FiskException fe = new FiskException(String.Format("Neispravna oznaka zatvaranja '{0}'.", oznaka));
+                    fe.AddError(ErrorCodes.InvalidData, string.Format("Neispravna oznaka zatvaranja '{0}'.", oznaka));
                     throw fe;
             }
         }

@@ -172,9 +172,9 @@ namespace Fiskal
 
         #region Public Methods
 
-        public static string BoolToYesNo(bool p)
+        public static string BoolToYesNo(bool value)
         {
-            return p ? "Yes" : "No";
+            return value ? "Yes" : "No";
         }
 
         public static string StringArrayToSpacedString(string[] args)

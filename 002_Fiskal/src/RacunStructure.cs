@@ -83,9 +83,9 @@ namespace Fiskal
 
         #region Private Methods
 
-        private void GetGeneralInfo(string generaline)
+        private void GetGeneralInfo(string generalLine)
         {
-            string[] ops = InputReformatter.GetUnits(generaline);
+            string[] ops = InputReformatter.GetUnits(generalLine);
 
             if (ops.Length != PropertyCount)
             {
