@@ -78,7 +78,7 @@ namespace eRacunSender
                             // Any service name not listed above stops the run at once with exit code
                             // 1, even if other options would be valid.
                             log.LogErrorMessage("Service type not supported. Use 'mojeracun or' 'eposta'");
-                            Environment.ExitCode = 1;
+                            Environment.ExitCode = (int)ERacunExitCode.InvalidAppCall;
                             return Environment.ExitCode;
                         }
                     }
@@ -92,7 +92,7 @@ namespace eRacunSender
                     {
                         // Action codes: 0 send, 1 resend, 2 status, 3 receive. If several action flags
                         // are given, the last one on the command line wins.
-                        eRacunSenderParamList.Action = 1;
+                        eRacunSenderParamList.Action = (int)ERacunAction.Resend;
                         eRacunSenderParamList.InvoiceID = args[i + 1];
                     }
 
@@ -103,7 +103,7 @@ namespace eRacunSender
                         // out.xml.
                         eRacunSenderParamList.FileName = args[i + 2];
                         eRacunSenderParamList.InvoiceID = args[i + 1];
-                        eRacunSenderParamList.Action = 2;
+                        eRacunSenderParamList.Action = (int)ERacunAction.GetStatus;
                     }
 
                     if (args[i].ToLower() == "-year")
@@ -114,7 +114,7 @@ namespace eRacunSender
                     if (args[i].ToLower() == "-s")
                     {
                         eRacunSenderParamList.FileName = args[i + 1];
-                        eRacunSenderParamList.Action = 0;
+                        eRacunSenderParamList.Action = (int)ERacunAction.Send;
                     }
 
                     if (args[i].ToLower() == "-output")
@@ -165,7 +165,7 @@ namespace eRacunSender
                     if (args[i].ToLower() == "-g")
                     {
                         eRacunSenderParamList.FileName = args[i + 1];
-                        eRacunSenderParamList.Action = 3;
+                        eRacunSenderParamList.Action = (int)ERacunAction.Receive;
                     }
 
                     if (args[i].ToLower() == "-container")
@@ -239,7 +239,7 @@ namespace eRacunSender
             catch (IndexOutOfRangeException)
             {
                 log.LogErrorMessage("Invalid call. An option at the end is missing its value.");
-                Environment.ExitCode = 1;
+                Environment.ExitCode = (int)ERacunExitCode.InvalidAppCall;
                 return Environment.ExitCode;
             }
 
@@ -259,14 +259,14 @@ namespace eRacunSender
                 if (eRacunSenderRequestHelper == null)
                 {
                     log.LogErrorMessage("Service type not created. Are you missing -servicetype argument?");
-                    Environment.ExitCode = 1;
+                    Environment.ExitCode = (int)ERacunExitCode.InvalidAppCall;
                     return Environment.ExitCode;
                 }
                 // Validiraj parametre
                 if (!eRacunSenderParamList.ValidateParams())
                 {
                     // Greška u validaciji
-                    Environment.ExitCode = 1;
+                    Environment.ExitCode = (int)ERacunExitCode.InvalidAppCall;
                     return Environment.ExitCode;
                 }
             }
@@ -274,7 +274,7 @@ namespace eRacunSender
             //
             // Send an e-invoice:
             //
-            if (eRacunSenderParamList.Action == 0)
+            if (eRacunSenderParamList.Action == (int)ERacunAction.Send)
             {
                 // Only send is wrapped in try/catch; when it throws, the exit code is UnknownError.
                 // The other actions let exceptions end the process.
@@ -289,7 +289,7 @@ namespace eRacunSender
                     Environment.ExitCode = (int)ERacunExitCode.UnknownError;
                 }
             }
-            else if (eRacunSenderParamList.Action == 1)
+            else if (eRacunSenderParamList.Action == (int)ERacunAction.Resend)
             {
                 Environment.ExitCode = eRacunSenderRequestHelper.ResendInvoice(eRacunSenderParamList);
             }
@@ -297,11 +297,11 @@ namespace eRacunSender
             //
             // Get status
             //
-            else if (eRacunSenderParamList.Action == 2)
+            else if (eRacunSenderParamList.Action == (int)ERacunAction.GetStatus)
             {
                 Environment.ExitCode = eRacunSenderRequestHelper.GetInvoiceStatus(eRacunSenderParamList);
             }
-            else if (eRacunSenderParamList.Action == 3)
+            else if (eRacunSenderParamList.Action == (int)ERacunAction.Receive)
             {
                 Environment.ExitCode = eRacunSenderRequestHelper.ReceiveInvoices(eRacunSenderParamList);
             }
@@ -319,7 +319,7 @@ namespace eRacunSender
                 log.LogErrorMessage("For RECEIVE use: eRacunSender.exe -g");
                 log.LogErrorMessage("Complete param list: -un(username) -pw(password) -oib (OIB) -id (softwareID)");
 
-                Environment.ExitCode = 1;
+                Environment.ExitCode = (int)ERacunExitCode.InvalidAppCall;
                 return Environment.ExitCode;
             }
             return Environment.ExitCode;

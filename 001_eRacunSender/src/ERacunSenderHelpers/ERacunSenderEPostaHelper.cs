@@ -87,19 +87,19 @@ namespace eRacunSender.ERacunSenderHelpers
                     sb.AppendLine($"  </merRacunStatus>");
                     sb.AppendLine($"</ArrayOfMerRacunStatus>");
                     File.WriteAllText(outputFile, sb.ToString());
-                    return 0;
+                    return (int)ERacunExitCode.Success;
                 }
                 else
                 {
                     log.LogErrorMessage($"GetInvoiceList returned AckStatus: {res.MessageAck.AckStatus} AckStatusCode={res.MessageAck.AckStatusCode}");
-                    return 10;
+                    return (int)ERacunExitCode.UnknownError;
                 }
             }
             catch (Exception ex)
             {
                 log.LogErrorMessage("Failed to call ePosta.getInvoiceList()");
                 log.ProcessException(ex);
-                return 10;
+                return (int)ERacunExitCode.UnknownError;
             }
         }
 
@@ -161,19 +161,19 @@ namespace eRacunSender.ERacunSenderHelpers
                 if (ack.MessageAck.AckStatus == "ACCEPTED")
                 {
                     log.LogDebugMessage($"GetInvoiceList called successfully! Received {ack.InvoiceList.Paging.TotalRowCount} invoices.");
-                    return 0;
+                    return (int)ERacunExitCode.Success;
                 }
                 else
                 {
                     log.LogErrorMessage($"GetInvoiceList returned AckStatus: {ack.MessageAck.AckStatus} AckStatusCode={ack.MessageAck.AckStatusCode}");
-                    return 10;
+                    return (int)ERacunExitCode.UnknownError;
                 }
             }
             catch (Exception ex)
             {
                 log.LogErrorMessage("Failed to call ePosta.getInvoiceList()");
                 log.ProcessException(ex);
-                return 10;
+                return (int)ERacunExitCode.UnknownError;
             }
         }
         #endregion ReceiveInvoice
@@ -339,7 +339,7 @@ namespace eRacunSender.ERacunSenderHelpers
             if (justGenerateFile == true)
             {
                 log.LogInfoMessage("Just generating file, not calling a service.");
-                return 0;
+                return (int)ERacunExitCode.Success;
             }
 
             HeaderSupplierType supplierHeader = new HeaderSupplierType();
@@ -378,18 +378,18 @@ namespace eRacunSender.ERacunSenderHelpers
                         outputFile.Write("EP" + TimestampAsString());
                     }
 
-                    return 0;
+                    return (int)ERacunExitCode.Success;
                 }
                 else
                 {
                     log.LogErrorMessage($"GetInvoiceList returned AckStatus: {ack.MessageAck.AckStatus} AckStatusCode={ack.MessageAck.AckStatusCode}AckStatusText={ack.MessageAck.AckStatusText}");
-                    return 10;
+                    return (int)ERacunExitCode.UnknownError;
                 }
             }
             catch (Exception ex)
             {
                 log.ProcessException(ex);
-                return 10;
+                return (int)ERacunExitCode.UnknownError;
             }
         }
 
@@ -402,7 +402,7 @@ namespace eRacunSender.ERacunSenderHelpers
             {
                 log.LogInfoMessage("Folder detected, commencing bulk conversion....");
                 BulkUBLConversion(paramList.FileName, paramList.SoftwareID, paramList.ClientCertificate, paramList.ServerCertificate);
-                return 0;
+                return (int)ERacunExitCode.Success;
             }
 
             base.SendInvoice(paramList);

@@ -96,12 +96,12 @@ namespace eRacunSender.Models
 
             // For eposta, status (2) needs Year and InvoiceID. Send (0) and receive (3) need
             // nothing more here, and resend (1) is refused.
-            if (Action == 1)
+            if (Action == (int)ERacunAction.Resend)
             {
                 log.LogErrorMessage("RESEND is not supported for eposta");
                 return false;
             }
-            else if (Action == 2)
+            else if (Action == (int)ERacunAction.GetStatus)
             {
                 if (string.IsNullOrEmpty(Year) || string.IsNullOrEmpty(InvoiceID))
                 {
@@ -110,11 +110,11 @@ namespace eRacunSender.Models
                 }
                 return true;
             }
-            else if (Action == 3)
+            else if (Action == (int)ERacunAction.Receive)
             {
                 return true;
             }
-            else if (Action == 0)
+            else if (Action == (int)ERacunAction.Send)
             {
                 return true;
             }
@@ -152,7 +152,7 @@ namespace eRacunSender.Models
                 log.LogErrorMessage("SoftwareID parameter not provided!");
                 return false;
             }
-            if (Action == 1)
+            if (Action == (int)ERacunAction.Resend)
             {
                 if (string.IsNullOrEmpty(InvoiceID))
                 {
@@ -165,11 +165,11 @@ namespace eRacunSender.Models
                 }
                 return true;
             }
-            else if (Action == 2)
+            else if (Action == (int)ERacunAction.GetStatus)
             {
                 return true;
             }
-            else if (Action == 3)
+            else if (Action == (int)ERacunAction.Receive)
             {
                 // Receive needs FileName, Container and Type. StartDate and EndDate are not
                 // checked here.
@@ -183,7 +183,7 @@ namespace eRacunSender.Models
                 }
                 return true;
             }
-            else if (Action == 0)
+            else if (Action == (int)ERacunAction.Send)
             {
                 if (string.IsNullOrEmpty(FileName))
                 {
