@@ -61,7 +61,7 @@ namespace Fiskal
                     if (!(ArgumentParser.HaveLicense || ap.Demo))
                     {
                         Console.WriteLine("Nedozvoljeno korištenje.");
-                        string output = String.Format(";{0}{1};Nije dozvoljeno korištenje u produkcijske svrhe bez licence.", Environment.NewLine, 25);
+                        string output = String.Format(";{0}{1};Nije dozvoljeno korištenje u produkcijske svrhe bez licence.", Environment.NewLine, (int)ErrorCodes.UnauthorizedUsage);
                         FullTextWriter.Write("jir.txt", output, "CP1250");
 
                         failed = true;
@@ -100,7 +100,7 @@ namespace Fiskal
                 {
                     Console.WriteLine("Korištenje: {0} -t [0|1] -i [naziv_datoteke]",
                                       ApplicationName);
-                    string output = String.Format(";{0}{1};Neispravni argumenti komandne linije.", Environment.NewLine, 24);
+                    string output = String.Format(";{0}{1};Neispravni argumenti komandne linije.", Environment.NewLine, (int)ErrorCodes.InvalidArguments);
                     FullTextWriter.Write("jir.txt", output, "CP1250");
 
                     failed = true;
@@ -121,7 +121,7 @@ namespace Fiskal
                     Environment.NewLine, e.Message, 
                     ErrorLogXT.SerializeLog(ErrLog), 
                     e.StackTrace, 
-                    22);
+                    (int)ErrorCodes.Other);
                 // ap is null when the arguments could not be parsed.
                 FullTextWriter.Write(ap?.OutputFileName ?? "jir.txt", output, ap?.CodePage ?? "CP1250");
                 failed = true;
