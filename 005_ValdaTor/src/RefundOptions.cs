@@ -1,4 +1,5 @@
 using CommandLine;
+using ZalroLio.Data.Enums;
 
 namespace ValdaTor
 {
@@ -18,9 +19,9 @@ namespace ValdaTor
         [Option("contract", Required = false, HelpText = "Contract number")]
         public string ContractNumber { get; set; }
 
-        [Option("currency", Required = false, HelpText = "Currency, see CurrencyEnum for more details. ", Default = 191)]
+        [Option("currency", Required = false, HelpText = "Currency, see CurrencyEnum for more details. ", Default = (int)CurrencyEnum.HRK)]
         public int Currency { get; set; }
-        [Option("language", Required = false, HelpText = "Language, default is CRO, see LanguageEnum for more details. ", Default = 56)]
+        [Option("language", Required = false, HelpText = "Language, default is CRO, see LanguageEnum for more details. ", Default = (int)LanguageEnum.CRO)]
         public int Language { get; set; }
 
         [Option("installments", Required = false, HelpText = "Is with installments, default is false", Default = false)]
@@ -29,7 +30,7 @@ namespace ValdaTor
         /// <summary>
         /// Refund always sends PrintAllOnPOS, so this value is parsed but has no effect.
         /// </summary>
-        [Option("printticket", Required = false, HelpText = "Where to print the receipt. Default is PrintAllOnPos (1). See details in PrepareTicketReceiptEnum", Default = 1)]
+        [Option("printticket", Required = false, HelpText = "Where to print the receipt. Default is PrintAllOnPos (1). See details in PrepareTicketReceiptEnum", Default = (int)PrepareTicketReceiptEnum.PrintAllOnPOS)]
         public int PrintTicketOption { get; set; }
 
         /// <summary>
